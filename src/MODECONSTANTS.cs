@@ -28,6 +28,17 @@ public class MODECONSTANTS
     public static byte nooftigersCornered;
 
     /// <summary>
+    /// Turn and message codes, the same numbers the other boards use as literals: PLAY_MODE 2 places
+    /// goats, 3 moves goats, 4 moves tigers; GAME_MODE 6 is play and 8 game over; the rest are the
+    /// "PM:" codes sent between the two players.
+    /// </summary>
+    public const int PLACE_THE_ALL_GOATS = 2, PLACE_THE_GOAT = 3, PLACE_THE_TIGER = 4;
+    public const int PLAYING = 6, GAMETOVER = 8;
+    public const int POWERUP_TIMER_EXTEND = 7;
+    public const int WANT_TO_PLAY_AGAIN = 8, WANT_TO_PLAY_AGAIN_POPUP_REQUEST = 9, WANT_TO_PLAY_AGAIN_POPUP_REQUEST_REJECTED = 10;
+    public const int TIMER_MODE_COUNTER = 11, USER_LEFT = 12, OPPONENT_ACKNOWLEDGEMENT = 13;
+
+    /// <summary>
     /// Four rows of five coin values; the last column is worth five times the others (125 against
     /// 25).
     /// </summary>

@@ -595,7 +595,7 @@ public class TriangleBigBoard : BoardProperties {
 				goats[tempBoughtGoatIndex].SetActive(true);
 				goats[tempBoughtGoatIndex].GetComponent<GoatProperties>().positionInBoard = spotPosIndex;
 				spot[spotPosIndex]=MODECONSTANTS.GOAT;
-				onboardGoats=onboardGoats+1;
+				onboardGoats++;
 				
 				objGt.goatsLeftLabel.text=""+(noofgoats-goatPlacingIndex);
 				
@@ -652,7 +652,7 @@ public class TriangleBigBoard : BoardProperties {
 				goats[goatPlacingIndex].SetActive(true);
 				goats[goatPlacingIndex].GetComponent<GoatProperties>().positionInBoard = spotPosIndex;
 				spot[spotPosIndex]=MODECONSTANTS.GOAT;
-				onboardGoats=onboardGoats+1;
+				onboardGoats++;
 				goatPlacingIndex=goatPlacingIndex+1;
 				
 				objGt.goatsLeftLabel.text=""+(noofgoats-goatPlacingIndex);
@@ -866,7 +866,7 @@ public class TriangleBigBoard : BoardProperties {
 												
 												objGt.uiLabelGoatsKilled.text=""+MODECONSTANTS.huntedgoats+"/"+MODECONSTANTS.HUN_TO_WIN;
 												
-												onboardGoats=onboardGoats-1;
+												onboardGoats--;
 												break;
 											}
 											
@@ -1055,7 +1055,7 @@ public class TriangleBigBoard : BoardProperties {
 						MODECONSTANTS.huntedgoats++;
 						
 						objGt.uiLabelGoatsKilled.text=""+MODECONSTANTS.huntedgoats+"/"+MODECONSTANTS.HUN_TO_WIN;
-						onboardGoats=onboardGoats-1;
+						onboardGoats--;
 						selectTheTiger(tempIndex);
 						tigers[tempIndex].GetComponent<TigerProperties>().positionInBoard = spotIndex;
 						moveTheTiger(tempIndex,spotIndex);

@@ -2462,7 +2462,7 @@ public class TriangleBoard : BoardProperties
                 counter=8;
 
                 break;
-            case MODECONSTANTS.POWERUP_BUY_GOATS:
+            case BUY_A_GOAT:
                 if (data.ContainsKey("noofgoat"))
                 {
                     // The goat count is parsed but not used. Buy-back always returns one goat.
@@ -2471,7 +2471,7 @@ public class TriangleBoard : BoardProperties
                     objGt.powerUpToBuyBackGoats();
                 }
                 break;
-            case MODECONSTANTS.POWERUP_TIGER_LEAP:
+            case LEAP_A_TIGER:
                 objGt.powerUpToLeapTheTiger();
                 break;
             case MODECONSTANTS.POWERUP_TIMER_EXTEND:

@@ -1,0 +1,134 @@
+// The start: does the host's part (Unity's player and the scene), reads typed commands and prints the view.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+public static class Program
+{
+	public class Options
+	{
+		public string ServerUrl, PrefsFile = "player.prefs.json", PlayerName = "Player";
+		public bool Online = true;
+		public int Seed = 1;
+	}
+
+	static readonly Dictionary<string, GameObject> buttons = new Dictionary<string, GameObject>();
+
+	public static int Main(string[] args)
+	{
+		Options o = Parse(args);
+		GameServer.Server server = o.ServerUrl == null ? GameServer.Server.Start(0) : null;
+		Start(o, server?.Url);
+		Console.WriteLine(View.Show());
+		string line;
+		while (!Application.quitRequested && (line = Console.ReadLine()) != null)
+		{
+			if (line.Trim() == "quit") break;
+			if (line.Trim().Length == 0) continue;
+			Console.WriteLine("> " + line.Trim());
+			try { Console.WriteLine(Do(line)); }
+			catch (Exception e) when (e is ArgumentException || e is FormatException || e is OverflowException) { Console.WriteLine(e.Message); }
+		}
+		server?.Stop();
+		return 0;
+	}
+
+	static Options Parse(string[] args)
+	{
+		var o = new Options();
+		for (int i = 0; i < args.Length; i++)
+		{
+			string next = i + 1 < args.Length ? args[i + 1] : null;
+			switch (args[i])
+			{
+				case "--server": o.ServerUrl = next; i++; break;
+				case "--prefs": o.PrefsFile = next; i++; break;
+				case "--name": o.PlayerName = next; i++; break;
+				case "--seed": o.Seed = int.Parse(next); i++; break;
+				case "--offline": o.Online = false; break;
+				default:
+					Console.Error.WriteLine("usage: player [--server URL] [--prefs FILE] [--name NAME] [--seed N] [--offline]");
+					Environment.Exit(2); break;
+			}
+		}
+		return o;
+	}
+
+	/// <summary>Sets the stand-ins up from the options, lays out the scene and runs the first frames.</summary>
+	public static void Start(Options o, string serverUrl)
+	{
+		buttons.Clear();
+		Scene.Build(() => {
+			PlayerPrefs.FilePath = o.PrefsFile;
+			UnityEngine.Random.InitState(o.Seed);
+			CONTROLLER.PHPBaseURL = o.ServerUrl ?? serverUrl;
+			GooglePlayGames.PlayGamesPlatform.playerName = o.PlayerName;
+			com.solvira.android.NativeAndroid.internetOn = o.Online;
+		});
+		View.Reset();
+		Settle();
+	}
+
+	/// <summary>Runs one command; answers with the view after it.</summary>
+	public static string Do(string line)
+	{
+		string[] words = line.Trim().Split(new[] { ' ' }, 2);
+		string arg = words.Length > 1 ? words[1].Trim() : "";
+		switch (words[0])
+		{
+			case "click": Click(arg); break;
+			case "tap":
+				GameObject target = GameObject.Find(arg);
+				if (target == null) return "no such object on screen: " + arg;
+				UICamera.selectedObject = target;
+				Input.Tap();
+				break;
+			case "key": Input.Press((KeyCode)Enum.Parse(typeof(KeyCode), arg)); break;
+			case "type":
+				UIInput input = Scene.uiRoot.GetComponentsInChildren<UIInput>().FirstOrDefault();
+				if (input == null) return "no text field on screen";
+				input.value = arg;
+				break;
+			case "wait": Engine.Run(float.Parse(arg, System.Globalization.CultureInfo.InvariantCulture)); break;
+			default: return "commands: click Script.method [tag], tap NAME, key KEY, type TEXT, wait SECONDS, quit";
+		}
+		Settle();
+		return View.Show();
+	}
+
+	/// <summary>A tap on a button wired to Script.method, with the button's tag; the button is kept per handler and tag.</summary>
+	static void Click(string arg)
+	{
+		string[] parts = arg.Split(' ');
+		string[] handler = parts[0].Split('.');
+		MonoBehaviour script = Scene.Get(handler[0]);
+		MethodInfo m = script?.GetType().GetMethod(handler[1], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+		if (m == null) throw new ArgumentException("no such button handler: " + parts[0]);
+		string key = arg;
+		if (!buttons.TryGetValue(key, out GameObject button) || button == null)
+		{
+			button = new GameObject(handler[1] + "_Button") { tag = parts.Length > 1 ? parts[1] : "Untagged" };
+			button.transform.parent = Scene.uiRoot.transform;
+			button.AddComponent<UIButton>();
+			button.AddComponent<UIToggle>();
+			buttons[key] = button;
+		}
+		UICamera.selectedObject = button;
+		try { m.Invoke(script, null); }
+		catch (TargetInvocationException e) { Engine.Errors.Add(e.InnerException); Console.Error.WriteLine("error: " + e.InnerException); }
+	}
+
+	/// <summary>Runs frames until nothing has moved for three seconds of simulated time, or for twenty seconds at most.</summary>
+	public static void Settle()
+	{
+		int quiet = 0;
+		for (int frame = 0; frame < 1200 && quiet < 180; frame++)
+		{
+			Engine.Step();
+			quiet = View.Moving() ? 0 : quiet + 1;
+		}
+	}
+}

@@ -1,0 +1,71 @@
+// The renderer's stand-in: prints the current page, the labels whose text changed and, during play, the board.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using UnityEngine;
+
+public static class View
+{
+	static readonly Dictionary<UILabel, string> shown = new Dictionary<UILabel, string>();
+	static string lastPositions = "";
+	/// <summary>Popups and panels drawn over a page.</summary>
+	static readonly System.Text.RegularExpressions.Regex overlays =
+		new System.Text.RegularExpressions.Regex("Popup|Exit|NewAchievement|BonusPanel|bannerHolderGO|Tutorial|ChatPanel|PausePanel|LanguagePanel|PowerupsPanel|ResultScreens|_(SP|MP)_.*Page$");
+
+	public static void Reset() { shown.Clear(); lastPositions = ""; }
+
+	/// <summary>Whether a one-shot tween or Invoke is under way, or a piece moved this frame.</summary>
+	public static bool Moving()
+	{
+		if (Engine.InvokePending) return true;
+		if (Scene.uiRoot.GetComponentsInChildren<UITweener>().Any(t => t.enabled && t.style == UITweener.Style.Once)) return true;
+		if (Scene.uiRoot.GetComponentsInChildren<iTween>().Any()) return true;
+		string positions = string.Join(";", Pieces().Select(p => p.transform.localPosition.ToString()));
+		bool moved = positions != lastPositions;
+		lastPositions = positions;
+		return moved;
+	}
+
+	static IEnumerable<GameObject> Pieces()
+	{
+		return Scene.board.GetComponentsInChildren<Transform>().Select(t => t.gameObject)
+			.Where(g => g.name.StartsWith("Goat") || g.name.StartsWith("Tiger"));
+	}
+
+	public static string Show()
+	{
+		var s = new StringBuilder();
+		s.AppendLine("page: " + (CONTROLLER.objCurrentPage != null ? CONTROLLER.objCurrentPage.name : "-"));
+		var open = Scene.uiRoot.GetComponentsInChildren<Transform>().Select(t => t.name).Where(n => overlays.IsMatch(n) && !n.EndsWith("_Button")).ToList();
+		if (open.Count > 0) s.AppendLine("open: " + string.Join(", ", open));
+		foreach (UILabel label in Scene.uiRoot.GetComponentsInChildren<UILabel>())
+		{
+			if (shown.TryGetValue(label, out string before) && before == label.text) continue;
+			shown[label] = label.text;
+			if (!string.IsNullOrEmpty(label.text)) s.AppendLine("  " + label.name + ": " + label.text.Replace("\n", " / "));
+		}
+		if (Scene.board.activeInHierarchy) s.Append(Board());
+		return s.ToString().TrimEnd();
+	}
+
+	/// <summary>One cell a spot, rows by height on the screen: the spot's number and the piece standing there
+	/// (G goat, T tiger, . empty), worked out from the active pieces' positions against the spots'.</summary>
+	static string Board()
+	{
+		var spots = Scene.board.GetComponentsInChildren<Transform>().Where(t => t.name.StartsWith("SpotObject")).ToList();
+		var pieces = Pieces().Where(p => p.activeInHierarchy).ToList();
+		var s = new StringBuilder("board:\n");
+		foreach (var row in spots.GroupBy(t => Math.Round(t.localPosition.y)).OrderByDescending(g => g.Key))
+		{
+			s.Append("  ");
+			foreach (Transform spot in row.OrderBy(t => t.localPosition.x))
+			{
+				GameObject piece = pieces.FirstOrDefault(p => Vector3.Distance(p.transform.localPosition, spot.localPosition) < 1f);
+				s.Append(spot.tag.PadLeft(2)).Append(piece == null ? "." : piece.name.Substring(0, 1)).Append(' ');
+			}
+			s.AppendLine();
+		}
+		return s.ToString();
+	}
+}

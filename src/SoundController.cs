@@ -1,0 +1,120 @@
+using UnityEngine;
+
+/// <summary>
+/// Music and sound effects. The settings page keeps its choices in PlayerPrefs as text
+/// ("musicOn"/"musicOff", "effectOn"/"effectOff", "vibrationOn" hold "true"/"false"; "bgmVolume" and
+/// "effectVolume" hold the level as float text); they are read back here at start. There is no
+/// audio device, so what plays is kept as state: the soundtrack and its live volume, the last
+/// effect and the live effects volume, and whether the win sounds still play.
+/// </summary>
+public class SoundController : MonoBehaviour {
+	public static SoundController instance;
+
+	public static float bgmVolume = 1f;
+	public static float effectVolume = 1f;
+	public static bool isVibration = true;
+
+	// Effect clip indices, as the boards and result page pass them to PlaySound.
+	public const int BUTTON_SOUND = 0;
+	public const int GOAT_MOVE = 2;
+	public const int TIGER_MOVE = 3;
+	public const int GOAT_KILLED = 4;
+	public const int WIN_SOUND = 6;
+	public const int LOSE_SOUND = 7;
+	public const int WIN_SOUND2 = 9;
+
+	const int MENU_SOUNDTRACK = 1;
+
+	public int currentSoundtrack = -1;
+	public float musicVolume;
+	public int lastEffect = -1;
+	public float soundEffectsVolume;
+	public int noofEffectsPlayed;
+	public bool isWinSoundPlaying;
+
+	void Awake () {
+		instance = this;
+
+		bool musicOn = true;
+		if (PlayerPrefs.HasKey ("musicOn")) {
+			musicOn = bool.Parse (PlayerPrefs.GetString ("musicOn"));
+		}
+		// The level is saved once at the default, so the settings page always finds it even when
+		// music is turned off before the slider was ever moved.
+		if (!PlayerPrefs.HasKey ("bgmVolume")) {
+			PlayerPrefs.SetString ("bgmVolume", "" + 1f);
+		}
+		bgmVolume = musicOn ? float.Parse (PlayerPrefs.GetString ("bgmVolume")) : 0f;
+
+		bool effectOn = true;
+		if (PlayerPrefs.HasKey ("effectOn")) {
+			effectOn = bool.Parse (PlayerPrefs.GetString ("effectOn"));
+		}
+		if (!PlayerPrefs.HasKey ("effectVolume")) {
+			PlayerPrefs.SetString ("effectVolume", "" + 1f);
+		}
+		effectVolume = effectOn ? float.Parse (PlayerPrefs.GetString ("effectVolume")) : 0f;
+
+		isVibration = true;
+		if (PlayerPrefs.HasKey ("vibrationOn")) {
+			isVibration = bool.Parse (PlayerPrefs.GetString ("vibrationOn"));
+		}
+
+		setEffectsVolume ();
+		if (musicOn) {
+			SetGameSoundtrack (MENU_SOUNDTRACK);
+		} else {
+			stopTheMusic ();
+		}
+	}
+
+	public void SetGameSoundtrack (int index)
+	{
+		currentSoundtrack = index;
+		setBGVolume ();
+	}
+
+	public void stopTheMusic ()
+	{
+		currentSoundtrack = -1;
+		musicVolume = 0f;
+	}
+
+	public void setBGVolume ()
+	{
+		if (currentSoundtrack != -1) {
+			musicVolume = bgmVolume;
+		}
+	}
+
+	public void setEffectsVolume ()
+	{
+		soundEffectsVolume = effectVolume;
+	}
+
+	public void PlaySound (int index)
+	{
+		// A muted effect is not heard, so nothing is played.
+		if (soundEffectsVolume <= 0f) {
+			return;
+		}
+		lastEffect = index;
+		noofEffectsPlayed++;
+		if (index == WIN_SOUND || index == WIN_SOUND2) {
+			isWinSoundPlaying = true;
+		}
+	}
+
+	public void playButtonSnd ()
+	{
+		PlaySound (BUTTON_SOUND);
+	}
+
+	public void stopWinSound ()
+	{
+		isWinSoundPlaying = false;
+		if (lastEffect == WIN_SOUND || lastEffect == WIN_SOUND2) {
+			lastEffect = -1;
+		}
+	}
+}
