@@ -62,6 +62,9 @@ public static class Program
 	{
 		buttons.Clear();
 		Scene.Build(() => {
+			// The stand-ins' records and the listeners an earlier scene registered go with it.
+			UnityEngine.Advertisements.Advertisement.Reset(); Pokkt.PokktManager.Reset(); Facebook.FB.Reset(); AdMobAndroid.Reset();
+			com.solvira.android.NativeAndroid.Reset();
 			PlayerPrefs.FilePath = o.PrefsFile;
 			UnityEngine.Random.InitState(o.Seed);
 			CONTROLLER.PHPBaseURL = o.ServerUrl ?? serverUrl;
