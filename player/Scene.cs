@@ -73,11 +73,15 @@ public static class Scene
 		{ "obj_MP_PlayaginPopup", "obj_ResultScreens" },
 		{ "PowerupPopupObject", "obj_PowerupsPanel" }, { "obj_ResultScreens", "" },
 	};
+	/// <summary>The online result's labels stand on their won or lose page: uiLabelMP_..._InWonPage on obj_MP_WonPage.</summary>
+	static readonly System.Text.RegularExpressions.Regex resultLabel = new System.Text.RegularExpressions.Regex("^uiLabelMP_.*_In(Won|Lose)Page$");
 
 	/// <summary>Tags and start values the scene gives.</summary>
 	static readonly Dictionary<string, string> tags = new Dictionary<string, string> {
 		{ "objBuyGoatButton", "0" }, { "objLeapTigerButton", "1" }, { "objTimeExtnButton", "3" }, { "objHintButton", "4" },
 	};
+	/// <summary>Inputs and the label each shows its text on.</summary>
+	static readonly Dictionary<string, string> inputLabels = new Dictionary<string, string> { { "uiInput", "labelSendMsg" } };
 	static readonly string[] togglesOn = { "ToggleButtonOn" };
 	static readonly string[] hiddenAtStart = { "objPausePanel", "objChatPanel", "objChatIncomeMsgPanel", "PowerupPopupObject" };
 
@@ -95,6 +99,9 @@ public static class Scene
 		{ "FriendListItem", typeof(FriendListItem) },
 		{ "chatListItemPrefab", typeof(UIButton) },
 	};
+
+	/// <summary>Field names that two scripts use for objects of their own: kept apart per script.</summary>
+	static readonly string[] perScript = { "Holder" };
 
 	/// <summary>Public fields that hold the game's own state (set from a tap or a clone), not a scene object.</summary>
 	static readonly string[] stateFields = { "selectedBoardButton", "objTempParticles" };
@@ -152,6 +159,7 @@ public static class Scene
 			GameObject c = p.transform.Find(child)?.gameObject ?? Child(p, child);
 			if (component != null && c.GetComponent(component) == null) Add(c, component);
 		}
+		foreach (var pair in inputLabels) named[pair.Key].GetComponent<UIInput>().label = named[pair.Value].GetComponent<UILabel>();
 		prefabRoot.SetActive(false);
 	}
 
@@ -196,12 +204,14 @@ public static class Scene
 	/// other scripts' objects under their own.</summary>
 	static GameObject FieldObject(MonoBehaviour owner, string field)
 	{
-		if (named.TryGetValue(field, out GameObject go)) return go;
+		string key = perScript.Contains(field) ? owner.GetType().Name + "." + field : field;
+		if (named.TryGetValue(key, out GameObject go)) return go;
 		bool isPrefab = prefabs.ContainsKey(field);
-		GameObject parent = isPrefab ? prefabRoot : parents.TryGetValue(field, out string p) ? (p == "" ? uiRoot : FieldObject(Get<MainMenu>(), p))
+		string p = resultLabel.IsMatch(field) ? "obj_MP_" + resultLabel.Match(field).Groups[1].Value + "Page" : parents.GetValueOrDefault(field);
+		GameObject parent = isPrefab ? prefabRoot : p != null ? (p == "" ? uiRoot : FieldObject(Get<MainMenu>(), p))
 			: owner is MainMenu ? uiRoot : owner is GoatsAndTigers ? FieldObject(Get<MainMenu>(), "obj_GamePlay") : owner.gameObject;
 		go = Child(parent, sceneNames.TryGetValue(field, out string sceneName) ? sceneName : field);
-		named[field] = go;
+		named[key] = go;
 		if (tags.TryGetValue(field, out string tag)) go.tag = tag;
 		if (hiddenAtStart.Contains(field)) go.SetActive(false);
 		if (prefabs.TryGetValue(field, out Type t)) Add(go, t);
@@ -230,6 +240,13 @@ public static class Scene
 		if (scripts.TryGetValue(t, out MonoBehaviour s)) return s;
 		if (t == typeof(Texture2D) || t == typeof(AndroidJavaObject) || t.Assembly == typeof(MainMenu).Assembly && !scripts.ContainsKey(t) && !(typeof(MonoBehaviour).IsAssignableFrom(t))) return null;
 		GameObject go = FieldObject(owner, name);
+		if (t == typeof(UIGrid) && go.GetComponentInParent<UIScrollView>() == null)
+		{
+			// A list's grid scrolls inside a scroll view.
+			GameObject view = Child(go.transform.parent.gameObject, name + "ScrollView");
+			view.AddComponent<UIScrollView>();
+			go.transform.parent = view.transform;
+		}
 		if (t == typeof(GameObject)) return go;
 		if (t == typeof(Transform)) return go.transform;
 		Component c = go.GetComponent(t) ?? Add(go, t);

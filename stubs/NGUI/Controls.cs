@@ -1,4 +1,4 @@
-// Stand-in for NGUI's input controls (UIButtonColor, UIButton, UIToggle, UISlider, UIInput, UICamera): each keeps its state; the host sets UICamera.selectedObject for a tap.
+// Stand-in for NGUI's input controls (UIButtonColor, UIButton, UIToggle, UISlider, UIInput, UICamera): each keeps its state (an input shows its text on its label); the host sets UICamera.selectedObject for a tap.
 using UnityEngine;
 
 public class UIButtonColor : MonoBehaviour
@@ -37,7 +37,15 @@ public class UISlider : MonoBehaviour
 
 public class UIInput : MonoBehaviour
 {
-	public string value = "";
+	/// <summary>The label that shows what was typed (the scene wires it).</summary>
+	public UILabel label;
+	string mValue = "";
+
+	public string value
+	{
+		get { return mValue; }
+		set { mValue = value; if (label != null) label.text = value; }
+	}
 }
 
 public class UICamera : MonoBehaviour
