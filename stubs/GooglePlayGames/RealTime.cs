@@ -1,4 +1,4 @@
-// Stand-in for the Google Play Games plugin's real-time multiplayer: rooms that are set up but in which no peer joins on this machine; messages sent are recorded.
+// Stand-in for the Google Play Games plugin's real-time multiplayer: rooms that are set up but in which no peer joins on this machine (only an accepted invitation's inviter is there); messages sent are recorded.
 using System.Collections.Generic;
 using System.Text;
 
@@ -36,6 +36,7 @@ namespace GooglePlayGames
 		readonly PlayGamesPlatform platform;
 		readonly List<Invitation> invitations = new List<Invitation>();
 		RealTimeMultiplayerListener room;	// the listener of the room set up or joined; null when none
+		Participant peer;	// the other player in the room, when one is there
 		int invitationCount;
 
 		internal RealTimeMultiplayerClient(PlayGamesPlatform platform)
@@ -54,10 +55,15 @@ namespace GooglePlayGames
 			SetUpRoom(listener);
 		}
 
+		/// <summary>The inviter waits in the room, so it connects with the inviter as the peer.</summary>
 		public void AcceptInvitation(string invitationId, RealTimeMultiplayerListener listener)
 		{
-			if (invitations.RemoveAll(i => i.InvitationId == invitationId) == 0) { listener.OnRoomConnected(false); return; }
+			Invitation invitation = invitations.Find(i => i.InvitationId == invitationId);
+			if (invitation == null) { listener.OnRoomConnected(false); return; }
+			invitations.Remove(invitation);
 			SetUpRoom(listener);
+			peer = invitation.Inviter;
+			listener.OnRoomConnected(true);
 		}
 
 		public void DeclineInvitation(string invitationId)
@@ -75,14 +81,16 @@ namespace GooglePlayGames
 			if (room == null) return;
 			RealTimeMultiplayerListener left = room;
 			room = null;
+			peer = null;
 			left.OnLeftRoom();
 		}
 
-		/// <summary>The participants connected to the room: only this player, as no peer joins here.</summary>
+		/// <summary>The participants connected to the room: this player, and the inviter of an accepted invitation.</summary>
 		public List<Participant> GetConnectedParticipants()
 		{
 			List<Participant> connected = new List<Participant>();
 			if (room != null && platform.localUser != null) connected.Add(GetSelf());
+			if (room != null && peer != null) connected.Add(peer);
 			return connected;
 		}
 
