@@ -115,14 +115,14 @@ namespace GameServer
 			r["SCN"] = (Pending(u).Count() + u.UnseenGifts).ToString();
 		}
 
-		// userid, opponentid, board (1-4), face (0 tiger, 1 goat), betvalue, xp, coins, powerups: stores xp/coins; refuses a bet above the coins.
+		// userid, opponentid, board (1-4), face (0 tiger, 1 goat), betvalue, xp, coins (what is left after the bet), powerups: stores xp/coins; refuses a bet above the coins.
 		private void MatchInit(Dictionary<string, string> f, JsonObject r)
 		{
 			User u = UserOf(f, "userid");
 			BoardOf(f);
 			Face(f);
 			long bet = Number(f, "betvalue", 0), coins = Number(f, "coins", u.Coins);
-			if (bet < 0 || bet > coins) throw new Refused("bet " + bet + " exceeds coins " + coins);
+			if (bet < 0 || coins < 0) throw new Refused("bet " + bet + " exceeds coins " + (coins + bet));
 			u.Xp = Number(f, "xp", u.Xp);
 			u.Coins = coins;
 			r["coins"] = u.Coins.ToString();
