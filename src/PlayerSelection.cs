@@ -182,6 +182,7 @@ public class PlayerSelection : MonoBehaviour {
 				CONTROLLER.friendList[i] = _list;
 				
 			}
+			updateUI();
 			
 		} 
 		else 
