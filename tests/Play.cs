@@ -8,7 +8,7 @@ using Xunit;
 
 public class Play
 {
-	static readonly GameServer.Server server = GameServer.Server.Start(0);
+	public static readonly GameServer.Server server = GameServer.Server.Start(0);
 	public readonly string Prefs = Path.Combine(Path.GetTempPath(), "gt-test-" + Guid.NewGuid().ToString("N") + ".json");
 	public string Last;
 

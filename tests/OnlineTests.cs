@@ -1,0 +1,78 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using GooglePlayGames;
+using Xunit;
+
+public class OnlineTests
+{
+	/// <summary>A signed-in player with 500 coins on the landing page (the prefs keep the coins, as after earlier matches).</summary>
+	static Play SignedIn(string name)
+	{
+		string prefs = Path.Combine(Path.GetTempPath(), "gt-online-" + System.Guid.NewGuid().ToString("N") + ".json");
+		File.WriteAllText(prefs, "{\"languageIndex\":\"0\",\"showAgainLanguage\":\"False\",\"showAgainTutorial\":\"False\",\"xpValue\":\"0\",\"coinsValue\":\"500\"}");
+		var p = new Play(name: name, prefs: prefs);
+		p.Do("click GooglePlayRTMScript.actionToSignInButton");
+		return p;
+	}
+
+	static GameServer.Game.User ServerUser(string name)
+	{
+		return Play.server.Game.Data.Users.Values.First(u => u.Gid == "player:" + name);
+	}
+
+	static void FromDave(string message)
+	{
+		Assert.True(PlayGamesPlatform.DeliverMessage("p:player:Dave", System.Text.Encoding.UTF8.GetBytes(message)));
+	}
+
+	[Fact]
+	public void AnOpenChallengeNobodyJoinsIsPlayedAgainstTheFakePlayerForTheBet()
+	{
+		var p = SignedIn("Olga");
+		p.Do("click MainMenu.actionsToLandingPageButtons 1", "click MainMenu.actionsToMPBoardSelection 0", "click MainMenu.showThePowerUpsScreen");
+		Assert.Contains("waitingForConnectionTimerLabel", p.Do("click MainMenu.goFromPowerUpsScreen"));
+		Assert.Contains("uiLabelYourBetValue: 100", p.Do("wait 61"));
+		Assert.Contains("oppNameInConnection", p.Last);
+		p.Do("click MainMenu.increaseTheBetValue", "click MainMenu.increaseTheBetValue", "click MainMenu.decreaseTheBetValue");
+		Assert.Contains("uiLabelYourBetValue: 125", p.Last);
+		Assert.Contains("page: 09_MP_TossWinPagePanel", p.Do("click MainMenu.completeTheMyBet", "wait 20"));
+		p.Do("click MainMenu.actionsToMPTeamSelection 1", "click MainMenu.actionToMPStartGame");
+		Assert.Contains(" 5G", p.Do("tap SpotObject5"));
+		Assert.Contains("labelIncomMsg: HaHa!", p.Do("click GoatsAndTigers.showTheChatPanel", "type Hello", "click GoatsAndTigers.sendTheChatMsg"));
+		Assert.Contains("obj_MP_LosePage", p.Do("wait 70"));
+		Assert.Contains("uiLabelMP_TotalCoins_InLosePage: 375", p.Last);
+		Assert.Equal(1, ServerUser("Olga").Boards[0].Matches);
+		Assert.Equal(375, ServerUser("Olga").Coins);
+	}
+
+	[Fact]
+	public void TheFriendListShowsTheFriendsTheServerKeeps()
+	{
+		var p = SignedIn("Frank");
+		Play.server.Game.Handle(new Dictionary<string, string> { ["action"] = "Login", ["gid"] = "player:Dora", ["name"] = "Dora" });
+		Play.server.Game.Handle(new Dictionary<string, string> { ["action"] = "AddFriend", ["userid"] = CONTROLLER.solviraUserID, ["friendid"] = ServerUser("Dora").Id });
+		p.Do("click MainMenu.actionsToLandingPageButtons 2", "click MainMenu.actionsToMPBoardSelection 1", "click MainMenu.showThePowerUpsScreen");
+		Assert.Contains("page: obj_ConnectionPage", p.Do("click MainMenu.goFromPowerUpsScreen"));
+		Assert.Contains("Name: Dora", p.Do("click PlayerSelection.ShowMe"));
+	}
+
+	[Fact]
+	public void AnInvitationAcceptedStartsTheMatchAndThePeersPlacementArrivesAsAMessage()
+	{
+		var p = SignedIn("Eve");
+		PlayGamesPlatform.DeliverInvitation("Dave", 1);
+		Assert.Contains("page: obj_InvitePage", p.Do("wait 1"));
+		Assert.Contains("nameLabel: Dave", p.Last);
+		Assert.Contains("oppNameInConnection: Dave", p.Do("click GooglePlayRTMScript.acceptInvitation"));
+		p.Do("click MainMenu.completeTheMyBet");
+		FromDave("BET_COMPLETED:1");
+		p.Do("wait 1");
+		FromDave("TR:false");
+		FromDave("YT:0,ST:1");
+		Assert.Contains("page: obj_GamePlay", p.Do("wait 1"));
+		FromDave("PM:2,sPI:7");
+		Assert.Contains(" 7G", p.Do("wait 1"));
+		Assert.Contains("PM:13", RealTimeMultiplayerClient.sentMessages);
+	}
+}
