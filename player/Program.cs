@@ -102,7 +102,8 @@ public static class Program
 		return View.Show();
 	}
 
-	/// <summary>A tap on a button wired to Script.method, with the button's tag; the button is kept per handler and tag.</summary>
+	/// <summary>A tap on a button wired to Script.method, with the button's tag, also its name (the statistics page reads the
+	/// name of its board toggles); the button is kept per handler and tag.</summary>
 	static void Click(string arg)
 	{
 		string[] parts = arg.Split(' ');
@@ -113,7 +114,7 @@ public static class Program
 		string key = arg;
 		if (!buttons.TryGetValue(key, out GameObject button) || button == null)
 		{
-			button = new GameObject(handler[1] + "_Button") { tag = parts.Length > 1 ? parts[1] : "Untagged" };
+			button = new GameObject(parts.Length > 1 ? parts[1] : handler[1] + "_Button") { tag = parts.Length > 1 ? parts[1] : "Untagged" };
 			button.transform.parent = Scene.uiRoot.transform;
 			button.AddComponent<UIButton>();
 			button.AddComponent<UIToggle>();

@@ -251,6 +251,15 @@ public static class Scene
 		if (t == typeof(Transform)) return go.transform;
 		Component c = go.GetComponent(t) ?? Add(go, t);
 		if (c is UIToggle toggle && togglesOn.Contains(name)) toggle.value = true;
+		if (c is UIGrid && go.GetComponentInParent<UIScrollView>() == null) InScrollView(go);
 		return c;
+	}
+
+	/// <summary>A grid of rows stands in a scroll view, which the code finds above it.</summary>
+	static void InScrollView(GameObject grid)
+	{
+		GameObject view = Child(grid.transform.parent.gameObject, grid.name + "ScrollView");
+		view.AddComponent<UIScrollView>();
+		grid.transform.parent = view.transform;
 	}
 }
