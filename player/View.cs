@@ -1,4 +1,4 @@
-// The renderer's stand-in: prints the current page, the labels whose text changed and, during play, the board.
+// The renderer's stand-in: prints the current page, the Google Play screens opened, the labels whose text changed and, during play, the board.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -13,7 +13,9 @@ public static class View
 	static readonly System.Text.RegularExpressions.Regex overlays =
 		new System.Text.RegularExpressions.Regex("Popup|Exit|NewAchievement|BonusPanel|bannerHolderGO|Tutorial|ChatPanel|PausePanel|LanguagePanel|PowerupsPanel|ResultScreens|_(SP|MP)_.*Page$");
 
-	public static void Reset() { shown.Clear(); lastPositions = ""; }
+	static int screensShown;
+
+	public static void Reset() { shown.Clear(); lastPositions = ""; screensShown = GooglePlayGames.PlayGamesPlatform.shownScreens.Count; }
 
 	/// <summary>Whether a one-shot tween or Invoke is under way, or a piece moved this frame.</summary>
 	public static bool Moving()
@@ -39,6 +41,8 @@ public static class View
 		s.AppendLine("page: " + (CONTROLLER.objCurrentPage != null ? CONTROLLER.objCurrentPage.name : "-"));
 		var open = Scene.uiRoot.GetComponentsInChildren<Transform>().Select(t => t.name).Where(n => overlays.IsMatch(n) && !n.EndsWith("_Button")).ToList();
 		if (open.Count > 0) s.AppendLine("open: " + string.Join(", ", open));
+		var screens = GooglePlayGames.PlayGamesPlatform.shownScreens;
+		for (; screensShown < screens.Count; screensShown++) s.AppendLine("Google Play: " + screens[screensShown].Replace("\n", " / "));
 		foreach (UILabel label in Scene.uiRoot.GetComponentsInChildren<UILabel>())
 		{
 			if (shown.TryGetValue(label, out string before) && before == label.text) continue;
