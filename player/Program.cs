@@ -108,8 +108,8 @@ public static class Program
 	{
 		string[] parts = arg.Split(' ');
 		string[] handler = parts[0].Split('.');
-		MonoBehaviour script = Scene.Get(handler[0]);
-		MethodInfo m = script?.GetType().GetMethod(handler[1], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+		MonoBehaviour script = Scene.Get(handler[0]) ?? RowScript(handler[0], handler[1]);
+		MethodInfo m = Handler(script, handler[1]);
 		if (m == null) throw new ArgumentException("no such button handler: " + parts[0]);
 		string key = arg;
 		if (!buttons.TryGetValue(key, out GameObject button) || button == null)
@@ -123,6 +123,18 @@ public static class Program
 		UICamera.selectedObject = button;
 		try { m.Invoke(script, null); }
 		catch (TargetInvocationException e) { Engine.Errors.Add(e.InnerException); Console.Error.WriteLine("error: " + e.InnerException); }
+	}
+
+	static MethodInfo Handler(MonoBehaviour script, string method)
+	{
+		return script?.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+	}
+
+	/// <summary>A row the code cloned from a prefab and named (e.g. ShareCoinListItem0): its script with that handler.</summary>
+	static MonoBehaviour RowScript(string name, string method)
+	{
+		GameObject row = GameObject.Find(name);
+		return row?.GetComponentsInChildren<MonoBehaviour>().FirstOrDefault(s => Handler(s, method) != null);
 	}
 
 	/// <summary>Runs frames until nothing has moved for three seconds of simulated time, or for twenty seconds at most.</summary>

@@ -58,6 +58,8 @@ public static class Scene
 		("objChatPanel", "ChatEmptyObject", null),
 		("chatListItemPrefab", "msg", typeof(UILabel)),
 		("chatListItemPrefab", "msgText_Sprite", typeof(UISprite)),
+		("ShareCoinListItemPrefab", "RequestORDeclineButton", typeof(UISprite)),
+		("ShareCoinListItemPrefab", "RequestORDeclineButton", typeof(UIButton)),
 		("objAvailableCoins", "coin0_sprite", typeof(UISprite)),
 		("objAvailableCoins", "coin1_sprite", typeof(UISprite)),
 		("objAvailableCoins", "coin2_sprite", typeof(UISprite)),
@@ -72,6 +74,7 @@ public static class Scene
 		{ "obj_MP_WonPage", "obj_ResultScreens" }, { "obj_MP_LosePage", "obj_ResultScreens" },
 		{ "obj_MP_PlayaginPopup", "obj_ResultScreens" },
 		{ "PowerupPopupObject", "obj_PowerupsPanel" }, { "obj_ResultScreens", "" },
+		{ "LandingPageNotificationHolder", "obj_LandingPage" }, { "LandingPageNotificationLabel", "LandingPageNotificationHolder" },
 	};
 	/// <summary>The online result's labels stand on their won or lose page: uiLabelMP_..._InWonPage on obj_MP_WonPage.</summary>
 	static readonly System.Text.RegularExpressions.Regex resultLabel = new System.Text.RegularExpressions.Regex("^uiLabelMP_.*_In(Won|Lose)Page$");

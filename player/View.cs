@@ -39,7 +39,7 @@ public static class View
 	{
 		var s = new StringBuilder();
 		s.AppendLine("page: " + (CONTROLLER.objCurrentPage != null ? CONTROLLER.objCurrentPage.name : "-"));
-		var open = Scene.uiRoot.GetComponentsInChildren<Transform>().Select(t => t.name).Where(n => overlays.IsMatch(n) && !n.EndsWith("_Button")).ToList();
+		var open = Scene.uiRoot.GetComponentsInChildren<Transform>().Select(t => t.name).Where(n => overlays.IsMatch(n) && !n.EndsWith("_Button") && !n.EndsWith("Label")).ToList();
 		if (open.Count > 0) s.AppendLine("open: " + string.Join(", ", open));
 		var screens = GooglePlayGames.PlayGamesPlatform.shownScreens;
 		for (; screensShown < screens.Count; screensShown++) s.AppendLine("Google Play: " + screens[screensShown].Replace("\n", " / "));

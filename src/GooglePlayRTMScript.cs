@@ -114,6 +114,8 @@ public class GooglePlayRTMScript : MonoBehaviour
 
 			getTheMyScoreAndRank ();
 			getTheLBdataToLandingPage ();
+			MainMenu.instance.StopCoroutine ("LoadShareCoinsNotification");
+			MainMenu.instance.StartCoroutine ("LoadShareCoinsNotification");
 		}
 	}
 
