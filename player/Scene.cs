@@ -243,13 +243,6 @@ public static class Scene
 		if (scripts.TryGetValue(t, out MonoBehaviour s)) return s;
 		if (t == typeof(Texture2D) || t == typeof(AndroidJavaObject) || t.Assembly == typeof(MainMenu).Assembly && !scripts.ContainsKey(t) && !(typeof(MonoBehaviour).IsAssignableFrom(t))) return null;
 		GameObject go = FieldObject(owner, name);
-		if (t == typeof(UIGrid) && go.GetComponentInParent<UIScrollView>() == null)
-		{
-			// A list's grid scrolls inside a scroll view.
-			GameObject view = Child(go.transform.parent.gameObject, name + "ScrollView");
-			view.AddComponent<UIScrollView>();
-			go.transform.parent = view.transform;
-		}
 		if (t == typeof(GameObject)) return go;
 		if (t == typeof(Transform)) return go.transform;
 		Component c = go.GetComponent(t) ?? Add(go, t);
