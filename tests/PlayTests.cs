@@ -1,0 +1,146 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Power-ups, two players on one device, help and settings, ads and sharing, and the board rules.</summary>
+public class PlayTests
+{
+	/// <summary>Signed in as a new player, two videos watched (100 coins), then a single-player match with power-ups on board 0.</summary>
+	static Play SignedInMatchWithCoins(int team)
+	{
+		var p = new Play(name: "PowerUps" + team);
+		p.Do("click LanguageSelectionScript.languageButtonClicked 0", "click MainMenu.actionsToLandingPageButtons 0",
+			"click SignInPopupScript.signInButtonClicked", "click AdIntegrateScript.ShowUnityAds", "click AdIntegrateScript.ShowUnityAds",
+			"click PopupScript.okButtonClicked", "click MainMenu.tutorialPopupNoClicked", "click MainMenu.actionsToSPBoardSelection 0",
+			"click MainMenu.actionsToSPTeamSelection " + team, "click MainMenu.showThePowerUpsScreen");
+		Assert.Contains("uiLabelCoinsInGameScreen: 100", p.Do("click MainMenu.goFromPowerUpsScreen"));
+		return p;
+	}
+
+	/// <summary>Two players on one device on board 0, the first player taking the goats.</summary>
+	static Play TwoPlayerMatch()
+	{
+		var p = new Play();
+		p.Do("click LanguageSelectionScript.languageButtonClicked 0");
+		Assert.Contains("open: obj_TutorialPopup", p.Do("click MainMenu.actionsToLandingPageButtons 12"));
+		Assert.Contains(" 0T", p.Do("click MainMenu.tutorialPopupNoClicked", "click MainMenu.actionsToSPBoardSelection 0",
+			"click MainMenu.actionsToSPTeamSelection 1", "click MainMenu.showThePowerUpsScreen"));
+		return p;
+	}
+
+	static bool Enabled(UIButton button) { return button.GetComponent<BoxCollider>().enabled; }
+
+	[Fact]
+	public void BuyBackReturnsACapturedGoatForItsPrice()
+	{
+		var p = SignedInMatchWithCoins(1);
+		var game = Scene.Get<GoatsAndTigers>();
+		Assert.False(Enabled(game.objBuyGoatButton));
+		Assert.Contains("uiLabelGoatsKilled: 1/2", p.Do("tap SpotObject2"));	// the computer's tiger jumps it
+		Assert.True(Enabled(game.objBuyGoatButton));
+		string view = p.Do("click GoatsAndTigers.powerUpToBuyBackGoats 0");
+		Assert.Contains("uiLabelGoatsKilled: 0/2", view);
+		Assert.Contains("uiLabelCoinsInGameScreen: 25", view);
+		Assert.Contains("uiLabelNoofpowerups0: 2", view);
+		Assert.False(Enabled(game.objBuyGoatButton));
+		Assert.Contains(" 9G", p.Do("tap SpotObject9"));
+	}
+
+	[Fact]
+	public void TigerLeapJumpsOverTwoSpots()
+	{
+		var p = SignedInMatchWithCoins(0);
+		var game = Scene.Get<GoatsAndTigers>();
+		Assert.Contains(" 2T", p.Do("tap Tiger0", "tap SpotObject2"));
+		Assert.True(Enabled(game.objLeapTigerButton));
+		string view = p.Do("click GoatsAndTigers.powerUpToLeapTheTiger 1");
+		Assert.Contains("uiLabelCoinsInGameScreen: 25", view);
+		Assert.Contains("uiLabelNoofpowerups1: 2", view);
+		Assert.False(Enabled(game.objLeapTigerButton));
+		Assert.Contains(" 6T", p.Do("tap Tiger0", "tap SpotObject6"));	// 6 is no neighbour of 2
+	}
+
+	[Fact]
+	public void TwoPlayersOnOneDevicePlayToTheEndAndGoHome()
+	{
+		var p = TwoPlayerMatch();
+		Assert.Contains(" 0T", p.Do("tap SpotObject9", "wait 5"));	// no computer moves the tiger
+		p.Do("tap Tiger0", "tap SpotObject2", "tap SpotObject8", "tap Tiger0", "tap SpotObject5", "tap SpotObject1",
+			"tap Tiger0", "tap SpotObject4", "tap SpotObject3", "tap Tiger0", "tap SpotObject7");
+		Assert.Contains("obj_SP_NotSigned_WonPage", p.Do("tap SpotObject4"));	// the tiger on 7 is cornered
+		Assert.Empty(GooglePlayGames.RealTimeMultiplayerClient.sentMessages);
+		Assert.Contains("page: obj_LandingPage", p.Do("click MainMenu.showTheLandingPage"));
+		Assert.False(MODECONSTANTS.isOfflineTwoplayergame);
+	}
+
+	[Fact]
+	public void BoardRulesRefuseMovesAndRepeats()
+	{
+		var p = TwoPlayerMatch();
+		Assert.DoesNotContain("goatsLeftLabel", p.Do("tap SpotObject0"));	// a goat can't go on the tiger
+		Assert.Contains("goatsLeftLabel: 4", p.Do("tap SpotObject7"));
+		Assert.Contains(" 9.", p.Do("tap Tiger0", "tap SpotObject9"));	// not linked
+		p.Do("tap Tiger0", "tap SpotObject1", "tap SpotObject8", "tap Tiger0", "tap SpotObject0", "tap SpotObject9",
+			"tap Tiger0", "tap SpotObject1", "tap SpotObject5", "tap Tiger0", "tap SpotObject0", "tap SpotObject6",
+			"tap Tiger0", "tap SpotObject1", "tap Goat0", "tap SpotObject4");
+		Assert.Contains("popupLabel: Warning!", p.Do("tap Tiger0", "tap SpotObject0"));
+		p.Do("click PopupScript.okButtonClicked", "tap Goat0", "tap SpotObject7");
+		string view = p.Do("tap Tiger0", "tap SpotObject1");
+		Assert.Contains("popupLabel: You can't make the same move again.", view);
+		Assert.Contains(" 0T", view);
+		Assert.Contains(" 1.", view);
+	}
+
+	[Fact]
+	public void SettingsSurviveARestart()
+	{
+		var p = new Play();
+		p.Do("click LanguageSelectionScript.languageButtonClicked 1", "click MainMenu.actionsToLandingPageButtons 6",
+			"click SettingsScript.offTheMusic", "click SettingsScript.offTheVibration");
+		Scene.Get<SettingsScript>().soundsSlider.value = 0.4f;	// a drag of the effects slider
+		Assert.Contains("soundsSliderLabel: 40", p.Do("click SettingsScript.soundsSliderValueChanged"));
+
+		var again = new Play(prefs: p.Prefs);
+		Assert.Contains("selectedLanguageLabel: HINDI", again.Do("wait 0"));
+		Assert.Contains("soundsSliderLabel: 40", again.Do("click MainMenu.actionsToLandingPageButtons 6"));
+		var settings = Scene.Get<SettingsScript>();
+		Assert.True(settings.musicToggleOff.value && settings.vibrationToggleOff.value && settings.languageToggles[1].value);
+		Assert.Equal(0f, SoundController.instance.musicVolume);
+	}
+
+	[Fact]
+	public void TutorialPagesFromHelp()
+	{
+		var p = new Play();
+		p.Do("click LanguageSelectionScript.languageButtonClicked 0", "click MainMenu.actionsToLandingPageButtons 7");
+		Assert.Contains("pageno: 1/7", p.Do("click HelpScript.tutorialsClicked"));
+		for (int i = 2; i <= 7; i++) Assert.Contains("pageno: " + i + "/7", p.Do("click TutorialScript.nextPage"));
+		Assert.DoesNotContain("pageno", p.Do("click TutorialScript.nextPage"));
+		Assert.Contains("pageno: 6/7", p.Do("click TutorialScript.previousPage"));
+		string view = p.Do("click TutorialScript.skip");
+		Assert.Contains("page: obj_HelpPage", view);
+		Assert.DoesNotContain("objTutorialPanel", view);
+	}
+
+	[Fact]
+	public void FullScreenBannerWhenASinglePlayerResultGoesHome()
+	{
+		var p = new Play();
+		p.StartMatch(0, 1);
+		p.Do("tap SpotObject2");
+		Assert.Contains("obj_SP_NotSigned_LosePage", p.Do("tap SpotObject2"));	// the second goat taken
+		Assert.Contains("open: bannerHolderGO", p.Do("click MainMenu.showTheLandingPage"));
+		Assert.DoesNotContain("bannerHolderGO", p.Do("key Escape"));
+	}
+
+	[Fact]
+	public void FacebookShareOfAScreenshot()
+	{
+		var p = new Play();
+		p.Do("click LanguageSelectionScript.languageButtonClicked 0", "click FBManager.CallFBLogin");
+		Assert.Contains("statusLabel: Success Response", p.Do("click FBManager.shareImage"));
+		Facebook.FB.Post post = Facebook.FB.posts.Last();
+		Assert.Equal("me/photos", post.query);
+		Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, post.image.Take(4));
+	}
+}
