@@ -64,7 +64,7 @@ public static class Program
 		Scene.Build(() => {
 			// The stand-ins' records and the listeners an earlier scene registered go with it.
 			UnityEngine.Advertisements.Advertisement.Reset(); Pokkt.PokktManager.Reset(); Facebook.FB.Reset(); AdMobAndroid.Reset();
-			com.solvira.android.NativeAndroid.Reset();
+			com.solvira.android.NativeAndroid.Reset(); GooglePlayGames.RealTimeMultiplayerClient.sentMessages.Clear();
 			PlayerPrefs.FilePath = o.PrefsFile;
 			UnityEngine.Random.InitState(o.Seed);
 			CONTROLLER.PHPBaseURL = o.ServerUrl ?? serverUrl;

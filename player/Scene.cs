@@ -121,8 +121,6 @@ public static class Scene
 	public static void Build(Action settings)
 	{
 		ResetStatics();
-		Facebook.FB.Reset();
-		GooglePlayGames.RealTimeMultiplayerClient.sentMessages.Clear();
 		settings();
 		Engine.Reset();
 		named.Clear();
