@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using UnityEngine;
 
 public static class Scene
@@ -76,8 +77,8 @@ public static class Scene
 		{ "PowerupPopupObject", "obj_PowerupsPanel" }, { "obj_ResultScreens", "" },
 		{ "LandingPageNotificationHolder", "obj_LandingPage" }, { "LandingPageNotificationLabel", "LandingPageNotificationHolder" },
 	};
-	/// <summary>The online result's labels stand on their won or lose page: uiLabelMP_..._InWonPage on obj_MP_WonPage.</summary>
-	static readonly System.Text.RegularExpressions.Regex resultLabel = new System.Text.RegularExpressions.Regex("^uiLabelMP_.*_In(Won|Lose)Page$");
+	/// <summary>The result's labels stand on their won or lose page: uiLabelMP_..._InWonPage on obj_MP_WonPage.</summary>
+	static readonly Regex resultLabel = new Regex("^uiLabel(MP|SP)_.*_In(Won|Lose)Page$");
 
 	/// <summary>Tags and start values the scene gives.</summary>
 	static readonly Dictionary<string, string> tags = new Dictionary<string, string> {
@@ -210,7 +211,8 @@ public static class Scene
 		string key = perScript.Contains(field) ? owner.GetType().Name + "." + field : field;
 		if (named.TryGetValue(key, out GameObject go)) return go;
 		bool isPrefab = prefabs.ContainsKey(field);
-		string p = resultLabel.IsMatch(field) ? "obj_MP_" + resultLabel.Match(field).Groups[1].Value + "Page" : parents.GetValueOrDefault(field);
+		Match result = resultLabel.Match(field);
+		string p = result.Success ? "obj_" + result.Groups[1].Value + "_" + result.Groups[2].Value + "Page" : parents.GetValueOrDefault(field);
 		GameObject parent = isPrefab ? prefabRoot : p != null ? (p == "" ? uiRoot : FieldObject(Get<MainMenu>(), p))
 			: owner is MainMenu ? uiRoot : owner is GoatsAndTigers ? FieldObject(Get<MainMenu>(), "obj_GamePlay") : owner.gameObject;
 		go = Child(parent, sceneNames.TryGetValue(field, out string sceneName) ? sceneName : field);

@@ -7,7 +7,7 @@ using UnityEngine;
 
 public static class View
 {
-	static readonly Dictionary<UILabel, string> shown = new Dictionary<UILabel, string>();
+	static readonly Dictionary<UIWidget, string> shown = new Dictionary<UIWidget, string>();
 	static string lastPositions = "";
 	/// <summary>Popups and panels drawn over a page.</summary>
 	static readonly System.Text.RegularExpressions.Regex overlays =
@@ -43,11 +43,13 @@ public static class View
 		if (open.Count > 0) s.AppendLine("open: " + string.Join(", ", open));
 		var screens = GooglePlayGames.PlayGamesPlatform.shownScreens;
 		for (; screensShown < screens.Count; screensShown++) s.AppendLine("Google Play: " + screens[screensShown].Replace("\n", " / "));
-		foreach (UILabel label in Scene.uiRoot.GetComponentsInChildren<UILabel>())
+		// Labels, and the sprites that draw a text (their sprite names end in Text), whose text changed.
+		foreach (UIWidget w in Scene.uiRoot.GetComponentsInChildren<UIWidget>())
 		{
-			if (shown.TryGetValue(label, out string before) && before == label.text) continue;
-			shown[label] = label.text;
-			if (!string.IsNullOrEmpty(label.text)) s.AppendLine("  " + label.name + ": " + label.text.Replace("\n", " / "));
+			string text = w is UILabel label ? label.text : w is UISprite sprite && sprite.spriteName?.EndsWith("Text") == true ? sprite.spriteName : null;
+			if (text == null || shown.TryGetValue(w, out string before) && before == text) continue;
+			shown[w] = text;
+			if (text != "") s.AppendLine("  " + w.name + ": " + text.Replace("\n", " / "));
 		}
 		if (Scene.board.activeInHierarchy) s.Append(Board());
 		return s.ToString().TrimEnd();
