@@ -71,9 +71,33 @@ public class ShareCoins : MonoBehaviour {
 	IEnumerator loadTheList()
 	{
 		WWWForm requestForm = new WWWForm();
-		requestForm.AddField("action", "ShareCoinsList");
-		requestForm.AddField("userid", CONTROLLER.solviraUserID);
 		requestForm.AddField("coins", CONTROLLER.coinsValue);
+		return postTheAction (requestForm, "ShareCoinsList", (JSONNode list) => {
+			lastList = list;
+			setTheCoins (lastList["coins"]);
+
+			int pendingCount = lastList["pending"].Count;
+			LandingPageNotificationHolder.SetActive (pendingCount > 0);
+			LandingPageNotificationLabel.text = pendingCount.ToString ();
+
+			showTheList ();
+
+			long received = lastList["received"].AsInt;
+			if (received > 0) 
+			{
+				MainMenu.instance.obj_PopupScript.showThePopupByLabel ("You received " + received + " coins from your friends!");
+			}
+		});
+	}
+
+	/// <summary>
+	/// Posts an action for this user to the game server; on status "1" hands its answer on, else
+	/// shows why it failed.
+	/// </summary>
+	IEnumerator postTheAction(WWWForm requestForm, string action, System.Action<JSONNode> onDone)
+	{
+		requestForm.AddField("action", action);
+		requestForm.AddField("userid", CONTROLLER.solviraUserID);
 
 		WWW _download = new WWW(CONTROLLER.PHPBaseURL, requestForm);
 		yield return _download;
@@ -83,27 +107,15 @@ public class ShareCoins : MonoBehaviour {
 			MainMenu.instance.obj_PopupScript.showThePopup ("pleaseCheckYourConnectionText");
 			yield break;
 		}
-		JSONNode _node = JSON.Parse(_download.text);
-		string status = _node["ShareCoinsList"]["status"];
-		if (!status.Equals("1"))
+		JSONNode _node = JSON.Parse(_download.text)[action];
+		string status = _node["status"];
+		if (status.Equals("1"))
 		{
-			MainMenu.instance.obj_PopupScript.showThePopupByLabel (_node["ShareCoinsList"]["message"]);
-			yield break;
+			onDone (_node);
 		}
-
-		lastList = _node["ShareCoinsList"];
-		setTheCoins (lastList["coins"]);
-
-		int pendingCount = lastList["pending"].Count;
-		LandingPageNotificationHolder.SetActive (pendingCount > 0);
-		LandingPageNotificationLabel.text = pendingCount.ToString ();
-
-		showTheList ();
-
-		long received = lastList["received"].AsInt;
-		if (received > 0) 
+		else
 		{
-			MainMenu.instance.obj_PopupScript.showThePopupByLabel ("You received " + received + " coins from your friends!");
+			MainMenu.instance.obj_PopupScript.showThePopupByLabel (_node["message"]);
 		}
 	}
 
@@ -277,8 +289,6 @@ public class ShareCoins : MonoBehaviour {
 	IEnumerator sendTheCoins(int friendID, string friendName, long amount, int requestID)
 	{
 		WWWForm requestForm = new WWWForm();
-		requestForm.AddField("action", "ShareCoinsSend");
-		requestForm.AddField("userid", CONTROLLER.solviraUserID);
 		requestForm.AddField("friendid", friendID);
 		requestForm.AddField("amount", amount.ToString ());
 		requestForm.AddField("coins", CONTROLLER.coinsValue);
@@ -286,58 +296,24 @@ public class ShareCoins : MonoBehaviour {
 		{
 			requestForm.AddField("requestid", requestID);
 		}
-
-		WWW _download = new WWW(CONTROLLER.PHPBaseURL, requestForm);
-		yield return _download;
-
-		if (!string.IsNullOrEmpty(_download.error))
-		{
-			MainMenu.instance.obj_PopupScript.showThePopup ("pleaseCheckYourConnectionText");
-			yield break;
-		}
-		JSONNode _node = JSON.Parse(_download.text);
-		string status = _node["ShareCoinsSend"]["status"];
-		if (status.Equals("1"))
-		{
-			setTheCoins (_node["ShareCoinsSend"]["coins"]);
+		return postTheAction (requestForm, "ShareCoinsSend", (JSONNode answer) => {
+			setTheCoins (answer["coins"]);
 			MainMenu.instance.obj_PopupScript.showThePopupByLabel ("You shared " + amount + " coins with " + friendName + ".");
 			Analytics.gua.sendEventHit("ShareCoins", "Shared");
-			yield return StartCoroutine (loadTheList ());
-		}
-		else
-		{
-			MainMenu.instance.obj_PopupScript.showThePopupByLabel (_node["ShareCoinsSend"]["message"]);
-		}
+			StartCoroutine (loadTheList ());
+		});
 	}
 
 	IEnumerator requestTheCoins(int friendID, string friendName, long amount)
 	{
 		WWWForm requestForm = new WWWForm();
-		requestForm.AddField("action", "ShareCoinsRequest");
-		requestForm.AddField("userid", CONTROLLER.solviraUserID);
 		requestForm.AddField("friendid", friendID);
 		requestForm.AddField("amount", amount.ToString ());
-
-		WWW _download = new WWW(CONTROLLER.PHPBaseURL, requestForm);
-		yield return _download;
-
-		if (!string.IsNullOrEmpty(_download.error))
-		{
-			MainMenu.instance.obj_PopupScript.showThePopup ("pleaseCheckYourConnectionText");
-			yield break;
-		}
-		JSONNode _node = JSON.Parse(_download.text);
-		string status = _node["ShareCoinsRequest"]["status"];
-		if (status.Equals("1"))
-		{
+		return postTheAction (requestForm, "ShareCoinsRequest", (JSONNode answer) => {
 			MainMenu.instance.obj_PopupScript.showThePopupByLabel ("You asked " + friendName + " for " + amount + " coins.");
 			Analytics.gua.sendEventHit("ShareCoins", "Requested");
-			yield return StartCoroutine (loadTheList ());
-		}
-		else
-		{
-			MainMenu.instance.obj_PopupScript.showThePopupByLabel (_node["ShareCoinsRequest"]["message"]);
-		}
+			StartCoroutine (loadTheList ());
+		});
 	}
 
 	public void DeclineCoinRequest(int requestID, string username)
@@ -351,28 +327,10 @@ public class ShareCoins : MonoBehaviour {
 	IEnumerator declineTheRequest(int requestID, string username)
 	{
 		WWWForm requestForm = new WWWForm();
-		requestForm.AddField("action", "ShareCoinsDecline");
-		requestForm.AddField("userid", CONTROLLER.solviraUserID);
 		requestForm.AddField("requestid", requestID);
-
-		WWW _download = new WWW(CONTROLLER.PHPBaseURL, requestForm);
-		yield return _download;
-
-		if (!string.IsNullOrEmpty(_download.error))
-		{
-			MainMenu.instance.obj_PopupScript.showThePopup ("pleaseCheckYourConnectionText");
-			yield break;
-		}
-		JSONNode _node = JSON.Parse(_download.text);
-		string status = _node["ShareCoinsDecline"]["status"];
-		if (status.Equals("1"))
-		{
+		return postTheAction (requestForm, "ShareCoinsDecline", (JSONNode answer) => {
 			MainMenu.instance.obj_PopupScript.showThePopupByLabel ("You declined " + username + "'s request.");
-			yield return StartCoroutine (loadTheList ());
-		}
-		else
-		{
-			MainMenu.instance.obj_PopupScript.showThePopupByLabel (_node["ShareCoinsDecline"]["message"]);
-		}
+			StartCoroutine (loadTheList ());
+		});
 	}
 }
