@@ -37,13 +37,16 @@ public class AccountTests
 	}
 
 	[Fact]
-	public void AStorePurchaseIsRefusedAndAddsNoCoins()
+	public void AStorePurchaseIsRefusedAndAddsNoCoinsUnlessPaid()
 	{
 		var p = SignedIn("Priya");
 		Assert.Contains("packLabels1: Pile of Coins  5000 coins", p.Do("click MainMenu.showTheStoreScreen"));
 		string view = p.Do("click StoreScript.actionToPackButtons 1", "click StoreScript.actionToOkButton");
 		Assert.Contains("popupLabel: Purchase failed", view);
 		Assert.Equal("0", Scene.Get<MainMenu>().uiLabelPlayerCoinsValueInLandPage.text);
+		Billing.InAppBilling.PayNextPurchase();
+		p.Do("click MainMenu.actionToPopup", "click StoreScript.actionToPackButtons 1", "click StoreScript.actionToOkButton");
+		Assert.Equal("5000", Scene.Get<MainMenu>().uiLabelPlayerCoinsValueInLandPage.text);
 	}
 
 	[Fact]
