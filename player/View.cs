@@ -62,7 +62,14 @@ public static class View
 		var spots = Scene.board.GetComponentsInChildren<Transform>().Where(t => t.name.StartsWith("SpotObject")).ToList();
 		var pieces = Pieces().Where(p => p.activeInHierarchy).ToList();
 		var s = new StringBuilder("board:\n");
-		foreach (var row in spots.GroupBy(t => Math.Round(t.localPosition.y)).OrderByDescending(g => g.Key))
+		// A row: the spots within 20 units of height of the row's highest.
+		var rows = new List<List<Transform>>();
+		foreach (Transform spot in spots.OrderByDescending(t => t.localPosition.y))
+		{
+			if (rows.Count == 0 || rows[rows.Count - 1][0].localPosition.y - spot.localPosition.y > 20) rows.Add(new List<Transform>());
+			rows[rows.Count - 1].Add(spot);
+		}
+		foreach (var row in rows)
 		{
 			s.Append("  ");
 			foreach (Transform spot in row.OrderBy(t => t.localPosition.x))
