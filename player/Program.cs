@@ -21,7 +21,7 @@ public static class Program
 	{
 		Options o = Parse(args);
 		GameServer.Server server = o.ServerUrl == null ? GameServer.Server.Start(0) : null;
-		Start(o, server?.Url);
+		Console.WriteLine(Start(o, server?.Url));
 		Console.WriteLine(View.Show());
 		string line;
 		while (!Application.quitRequested && (line = Console.ReadLine()) != null)
@@ -57,8 +57,9 @@ public static class Program
 		return o;
 	}
 
-	/// <summary>Sets the stand-ins up from the options, lays out the scene and runs the first frames.</summary>
-	public static void Start(Options o, string serverUrl)
+	/// <summary>Sets the stand-ins up from the options, lays out the scene and runs the first frames; answers the view
+	/// of the first frame (the splash).</summary>
+	public static string Start(Options o, string serverUrl)
 	{
 		buttons.Clear();
 		Scene.Build(() => {
@@ -72,7 +73,10 @@ public static class Program
 			com.solvira.android.NativeAndroid.internetOn = o.Online;
 		});
 		View.Reset();
+		Engine.Step();
+		string first = View.Show();
 		Settle();
+		return first;
 	}
 
 	/// <summary>Runs one command; answers with the view after it.</summary>

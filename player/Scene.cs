@@ -87,7 +87,7 @@ public static class Scene
 	/// <summary>Inputs and the label each shows its text on.</summary>
 	static readonly Dictionary<string, string> inputLabels = new Dictionary<string, string> { { "uiInput", "labelSendMsg" } };
 	static readonly string[] togglesOn = { "ToggleButtonOn" };
-	static readonly string[] hiddenAtStart = { "objPausePanel", "objChatPanel", "objChatIncomeMsgPanel", "PowerupPopupObject" };
+	static readonly string[] hiddenAtStart = { "objPausePanel", "objChatPanel", "objChatIncomeMsgPanel", "PowerupPopupObject", "ExitScript" };
 
 	/// <summary>Sizes of the arrays the scene fills, as the code indexes them.</summary>
 	static readonly Dictionary<string, int> arraySizes = new Dictionary<string, int> {
@@ -156,6 +156,7 @@ public static class Scene
 			scripts[t] = (MonoBehaviour)FieldObject(scripts.Values.First(s => s.GetType().Name == hostField[0]), hostField[1]).AddComponent(t);
 		}
 		foreach (MonoBehaviour s in scripts.Values.ToList()) Wire(s);
+		foreach (MonoBehaviour s in scripts.Values) if (hiddenAtStart.Contains(s.GetType().Name)) s.gameObject.SetActive(false);
 		LayBoard();
 		foreach (var (parent, child, component) in children)
 		{
