@@ -22,14 +22,14 @@ namespace UnityEngine
 
 		internal class Invocation
 		{
-			public MonoBehaviour Owner; public string Method; public Action Action; public float Due, Repeat;
+			public MonoBehaviour Owner; public string Method; public Action Action; public float Due;
 		}
 
 		/// <summary>Drops the scene and the clock, for a fresh start.</summary>
 		public static void Reset()
 		{
 			roots.Clear(); behaviours.Clear(); coroutines.Clear(); invokes.Clear(); Errors.Clear();
-			Time.time = 0; Time.frameCount = 0;
+			Time.time = 0;
 			Input.Clear();
 		}
 
@@ -49,7 +49,6 @@ namespace UnityEngine
 		public static void Step()
 		{
 			Time.time += FrameTime;
-			Time.frameCount++;
 			foreach (MonoBehaviour mb in behaviours.ToList())
 				if (!mb.started && !mb.destroyed && mb.isActiveAndEnabled) { mb.started = true; Call(mb, "Start"); }
 			foreach (MonoBehaviour mb in behaviours.ToList())
@@ -57,7 +56,7 @@ namespace UnityEngine
 			foreach (Invocation inv in invokes.ToList())
 			{
 				if (inv.Due > Time.time + 1e-4f || !invokes.Contains(inv)) continue;
-				if (inv.Repeat >= 0) inv.Due += Math.Max(inv.Repeat, FrameTime); else invokes.Remove(inv);
+				invokes.Remove(inv);
 				Guard(() => { if (inv.Action != null) inv.Action(); else CallMethod(inv.Owner, inv.Method, null); });
 			}
 			ResumeCoroutines(false);
@@ -72,8 +71,8 @@ namespace UnityEngine
 			for (int i = 0, n = (int)Math.Round(seconds / FrameTime); i < n; i++) Step();
 		}
 
-		/// <summary>Whether a one-shot Invoke is still to come.</summary>
-		public static bool InvokePending { get { return invokes.Exists(i => i.Repeat < 0); } }
+		/// <summary>Whether an Invoke is still to come.</summary>
+		public static bool InvokePending { get { return invokes.Count > 0; } }
 
 		internal static IEnumerable<GameObject> AllObjects()
 		{
@@ -83,12 +82,12 @@ namespace UnityEngine
 
 		internal static void After(float delay, Action action)
 		{
-			invokes.Add(new Invocation { Action = action, Due = Time.time + delay, Repeat = -1 });
+			invokes.Add(new Invocation { Action = action, Due = Time.time + delay });
 		}
 
-		internal static void AddInvoke(MonoBehaviour owner, string method, float delay, float repeat)
+		internal static void AddInvoke(MonoBehaviour owner, string method, float delay)
 		{
-			invokes.Add(new Invocation { Owner = owner, Method = method, Due = Time.time + delay, Repeat = repeat });
+			invokes.Add(new Invocation { Owner = owner, Method = method, Due = Time.time + delay });
 		}
 
 		internal static void ComponentAdded(Component c)

@@ -32,14 +32,6 @@ namespace UnityEngine
 			if (original is GameObject) return copy;
 			return copy.GetComponent(original.GetType());
 		}
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-		{
-			Object copy = Instantiate(original);
-			GameObject go = copy as GameObject ?? (copy as Component).gameObject;
-			go.transform.position = position;
-			go.transform.rotation = rotation;
-			return copy;
-		}
 
 		public static void Destroy(Object o)
 		{
@@ -47,7 +39,6 @@ namespace UnityEngine
 			if (o is GameObject go) go.DestroyNow();
 			else if (o is Component c) c.gameObject.RemoveComponent(c);
 		}
-		public static void Destroy(Object o, float delay) { Engine.After(delay, () => Destroy(o)); }
 		public static void DestroyImmediate(Object o) { Destroy(o); }
 		public static void DontDestroyOnLoad(Object o) { }
 	}
@@ -86,11 +77,6 @@ namespace UnityEngine
 		public Component GetComponent(Type type)
 		{
 			foreach (Component c in components) if (!c.destroyed && type.IsInstanceOfType(c)) return c;
-			return null;
-		}
-		public Component GetComponent(string typeName)
-		{
-			foreach (Component c in components) if (!c.destroyed && c.GetType().Name == typeName) return c;
 			return null;
 		}
 		public T GetComponentInParent<T>()
@@ -258,8 +244,6 @@ namespace UnityEngine
 			get { return parentT == null ? localRotation : parentT.rotation * localRotation; }
 			set { localRotation = value; }
 		}
-		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
-		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
@@ -316,14 +300,11 @@ namespace UnityEngine
 		public void StopCoroutine(IEnumerator routine) { Engine.StopCoroutines(this, c => c.Routine == routine); }
 		public void StopCoroutine(Coroutine routine) { Engine.StopCoroutines(this, c => c == routine); }
 		public void StopCoroutine(string methodName) { Engine.StopCoroutines(this, c => c.MethodName == methodName); }
-		public void StopAllCoroutines() { Engine.StopCoroutines(this, c => true); }
 
-		public void Invoke(string methodName, float time) { Engine.AddInvoke(this, methodName, time, -1); }
-		public void InvokeRepeating(string methodName, float time, float repeatRate) { Engine.AddInvoke(this, methodName, time, repeatRate); }
+		public void Invoke(string methodName, float time) { Engine.AddInvoke(this, methodName, time); }
+		public static void print(object message) { Debug.Log(message); }
 		public void CancelInvoke() { Engine.invokes.RemoveAll(i => i.Owner == this); }
 		public void CancelInvoke(string methodName) { Engine.invokes.RemoveAll(i => i.Owner == this && i.Method == methodName); }
-		public bool IsInvoking(string methodName) { return Engine.invokes.Exists(i => i.Owner == this && i.Method == methodName); }
-		public static void print(object message) { Debug.Log(message); }
 	}
 
 	public class Coroutine : YieldInstruction

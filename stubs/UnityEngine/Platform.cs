@@ -12,7 +12,6 @@ namespace UnityEngine
 	public static partial class Time
 	{
 		public static float time { get; internal set; }
-		public static int frameCount { get; internal set; }
 		public static float deltaTime { get { return Engine.FrameTime; } }
 	}
 
@@ -34,7 +33,6 @@ namespace UnityEngine
 		public static void Press(KeyCode k) { down = k; }
 		internal static void Clear() { tapped = false; up = down; down = KeyCode.None; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && tapped; }
-		public static bool GetMouseButtonDown(int button) { return button == 0 && tapped; }
 		public static bool GetKeyDown(KeyCode k) { return down == k; }
 		public static bool GetKeyUp(KeyCode k) { return up == k; }
 	}
@@ -44,7 +42,6 @@ namespace UnityEngine
 		/// <summary>Where Debug.Log writes; nothing when null. Errors always go to standard error.</summary>
 		public static TextWriter logWriter;
 		public static void Log(object message) { logWriter?.WriteLine(message); }
-		public static void LogWarning(object message) { logWriter?.WriteLine(message); }
 		public static void LogError(object message) { Console.Error.WriteLine("error: " + message); }
 	}
 
@@ -163,14 +160,7 @@ namespace UnityEngine
 		public static void SetInt(string key, int value) { SetString(key, value.ToString()); }
 		public static int GetInt(string key) { return GetInt(key, 0); }
 		public static int GetInt(string key, int defaultValue) { return values.TryGetValue(key, out string v) && int.TryParse(v, out int i) ? i : defaultValue; }
-		public static void SetFloat(string key, float value) { SetString(key, value.ToString(System.Globalization.CultureInfo.InvariantCulture)); }
-		public static float GetFloat(string key) { return GetFloat(key, 0); }
-		public static float GetFloat(string key, float defaultValue)
-		{
-			return values.TryGetValue(key, out string v) && float.TryParse(v, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float f) ? f : defaultValue;
-		}
 		public static void DeleteKey(string key) { values.Remove(key); Write(); }
-		public static void Save() { Write(); }
 	}
 
 	public partial class Camera : Behaviour

@@ -22,32 +22,30 @@ namespace UnityEngine
 	public partial class WWW : IDisposable
 	{
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
-		public string url { get; private set; }
 		public string error { get; private set; }
-		public byte[] bytes { get; private set; } = new byte[0];
+		byte[] bytes = new byte[0];
 		public bool isDone { get { return true; } }
 		public string text { get { return Encoding.UTF8.GetString(bytes); } }
 
 		public WWW(string url) : this(url, null) { }
 		public WWW(string url, WWWForm form)
 		{
-			this.url = url;
-			var request = new HttpRequestMessage(form == null ? HttpMethod.Get : HttpMethod.Post, url);
-			if (form != null && form.files.Count == 0) request.Content = new FormUrlEncodedContent(form.fields);
-			else if (form != null)
-			{
-				var multi = new MultipartFormDataContent();
-				foreach (var f in form.fields) multi.Add(new StringContent(f.Value), f.Key);
-				foreach (var f in form.files)
-				{
-					var part = new ByteArrayContent(f.data);
-					part.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue(f.mime);
-					multi.Add(part, f.name, f.file);
-				}
-				request.Content = multi;
-			}
 			try
 			{
+				var request = new HttpRequestMessage(form == null ? HttpMethod.Get : HttpMethod.Post, url);
+				if (form != null && form.files.Count == 0) request.Content = new FormUrlEncodedContent(form.fields);
+				else if (form != null)
+				{
+					var multi = new MultipartFormDataContent();
+					foreach (var f in form.fields) multi.Add(new StringContent(f.Value), f.Key);
+					foreach (var f in form.files)
+					{
+						var part = new ByteArrayContent(f.data);
+						part.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue(f.mime);
+						multi.Add(part, f.name, f.file);
+					}
+					request.Content = multi;
+				}
 				HttpResponseMessage response = client.Send(request);
 				bytes = response.Content.ReadAsByteArrayAsync().GetAwaiter().GetResult();
 				if (!response.IsSuccessStatusCode) error = (int)response.StatusCode + " " + response.ReasonPhrase;
@@ -55,7 +53,6 @@ namespace UnityEngine
 			catch (Exception e) { error = e.Message; }
 		}
 
-		public Texture2D texture { get { var t = new Texture2D(1, 1); LoadImageIntoTexture(t); return t; } }
 		public void LoadImageIntoTexture(Texture2D tex)
 		{
 			// Reads the size from a PNG header; the pixels are not shown by anything here.
