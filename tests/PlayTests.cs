@@ -6,9 +6,9 @@ using Xunit;
 public class PlayTests
 {
 	/// <summary>Signed in as a new player, two videos watched (100 coins), then a single-player match with power-ups on board 0.</summary>
-	static Play SignedInMatchWithCoins(int team)
+	static Play SignedInMatchWithCoins(int team, string name = "PowerUps")
 	{
-		var p = new Play(name: "PowerUps" + team);
+		var p = new Play(name: name + team);
 		p.Do("click LanguageSelectionScript.languageButtonClicked 0", "click MainMenu.actionsToLandingPageButtons 0",
 			"click SignInPopupScript.signInButtonClicked", "click AdIntegrateScript.ShowUnityAds", "click AdIntegrateScript.ShowUnityAds",
 			"click PopupScript.okButtonClicked", "click MainMenu.tutorialPopupNoClicked", "click MainMenu.actionsToSPBoardSelection 0",
@@ -58,6 +58,26 @@ public class PlayTests
 		Assert.Contains("uiLabelNoofpowerups1: 2", view);
 		Assert.False(Enabled(game.objLeapTigerButton));
 		Assert.Contains(" 6T", p.Do("tap Tiger0", "tap SpotObject6"));	// 6 is no neighbour of 2
+	}
+
+	[Fact]
+	public void HintShowsTheSuggestedMoveForItsPrice()
+	{
+		var p = SignedInMatchWithCoins(0, "Hint");
+		string view = p.Do("click GoatsAndTigers.powerUpToHint 4");
+		Assert.Contains("powerUpmsg: logicDictatesText", view);
+		Assert.Contains("uiLabelCoinsInGameScreen: 25", view);
+		Assert.Contains("uiLabelNoofpowerups4: 2", view);
+	}
+
+	[Fact]
+	public void TimeExtensionStartsTheTurnsClockAgain()
+	{
+		var p = SignedInMatchWithCoins(0, "MoreTime");
+		Assert.Contains("myTimerLabel: 3", p.Do("wait 20"));
+		string view = p.Do("click GoatsAndTigers.powerUpToTimeExtension 3");
+		Assert.Contains("myTimerLabel: 5", view);
+		Assert.Contains("uiLabelCoinsInGameScreen: 25", view);
 	}
 
 	[Fact]
