@@ -22,8 +22,6 @@ public static class AdMobAndroid
 	/// <summary>The banner's unit id once created, and whether it is on screen.</summary>
 	public static string bannerId;
 	public static bool bannerShown;
-	public static AdMobAndroidAd bannerType;
-	public static AdMobAdPlacement bannerPlacement;
 	public static int bannerRefreshes;
 	/// <summary>Interstitials shown so far.</summary>
 	public static int interstitialsShown;
@@ -42,8 +40,6 @@ public static class AdMobAndroid
 	public static void createBanner(string unitId, AdMobAndroidAd type, AdMobAdPlacement placement)
 	{
 		bannerId = unitId;
-		bannerType = type;
-		bannerPlacement = placement;
 		bannerShown = true;
 	}
 

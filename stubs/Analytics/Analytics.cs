@@ -8,7 +8,6 @@ public static class Analytics
 	public class Hit
 	{
 		public string type, category, action, label;
-		public int value;
 		public override string ToString() { return string.Join(" ", new[] { type, category, action, label }.Where(s => s != null)); }
 	}
 
@@ -16,12 +15,12 @@ public static class Analytics
 	{
 		public void sendEventHit(string category, string action, string label = null, int value = -1)
 		{
-			hits.Add(new Hit { type = "event", category = category, action = action, label = label, value = value });
+			hits.Add(new Hit { type = "event", category = category, action = action, label = label });
 		}
 
 		public void sendSocialHit(string network, string action, string target)
 		{
-			hits.Add(new Hit { type = "social", category = network, action = action, label = target, value = -1 });
+			hits.Add(new Hit { type = "social", category = network, action = action, label = target });
 		}
 	}
 
@@ -31,6 +30,6 @@ public static class Analytics
 
 	public static void changeScreen(string screenName)
 	{
-		hits.Add(new Hit { type = "screen", category = screenName, value = -1 });
+		hits.Add(new Hit { type = "screen", category = screenName });
 	}
 }

@@ -49,7 +49,6 @@ namespace UnityEngine
 		}
 
 		public T CallStatic<T>(string methodName, params object[] args) { return Wrap<T>(Invoke(methodName, args)); }
-		public void CallStatic(string methodName, params object[] args) { Invoke(methodName, args); }
 
 		public T GetStatic<T>(string fieldName)
 		{

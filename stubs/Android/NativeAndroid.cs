@@ -48,7 +48,6 @@ namespace com.solvira.android
 
 		public bool isInternetOn() { return internetOn; }
 
-		public void showTheToast(string text) { showTheToast(text, 0); }
 		public void showTheToast(string text, int duration)
 		{
 			toasts.Add(text);

@@ -31,7 +31,6 @@ namespace Facebook
 		public class Post
 		{
 			public string query;
-			public HttpMethod method;
 			public Dictionary<string, string> fields = new Dictionary<string, string>();
 			public byte[] image;
 		}
@@ -71,7 +70,7 @@ namespace Facebook
 			string picture, string mediaSource, string actionName, string actionLink, string reference,
 			Dictionary<string, string[]> properties, Action<FBResult> callback)
 		{
-			var post = new Post { query = "me/feed", method = HttpMethod.POST };
+			var post = new Post { query = "me/feed" };
 			post.fields["link"] = link;
 			post.fields["name"] = linkName;
 			post.fields["caption"] = linkCaption;
@@ -81,7 +80,7 @@ namespace Facebook
 
 		public static void API(string query, HttpMethod method, Action<FBResult> callback, WWWForm formData)
 		{
-			var post = new Post { query = query, method = method };
+			var post = new Post { query = query };
 			if (formData != null)
 			{
 				foreach (var f in formData.fields) post.fields[f.Key] = f.Value;

@@ -9,13 +9,9 @@ namespace Pokkt
 {
 	public enum PokktIntegrationType { INTEGRATION_TYPE_VIDEO, INTEGRATION_TYPE_INTERSTITIAL, INTEGRATION_TYPE_OFFER_WALL, INTEGRATION_TYPE_ALL }
 
-	/// <summary>What a platform's native side answers (IOSPerformer is the game's one).</summary>
+	/// <summary>The type of a platform's native side (IOSPerformer is the game's one); the stand-in calls none of its members.</summary>
 	public interface IPerformer
 	{
-		void NotifyNative(string operation, string param);
-		bool IsVideoAvailable();
-		float GetVideoVC();
-		string GetPokktSDKVersion();
 	}
 
 	public class PokktConfig
