@@ -8,8 +8,6 @@ public class FireworksAnimationScript : MonoBehaviour {
 	public GameObject fireworksCamera;
 	public GameObject fireworks;
 
-	public bool isPlaying;
-
 	void Awake () {
 		hideCamera ();
 	}
@@ -18,13 +16,11 @@ public class FireworksAnimationScript : MonoBehaviour {
 	{
 		fireworksCamera.SetActive (true);
 		fireworks.SetActive (true);
-		isPlaying = true;
 	}
 
 	public void hideCamera ()
 	{
 		fireworks.SetActive (false);
 		fireworksCamera.SetActive (false);
-		isPlaying = false;
 	}
 }

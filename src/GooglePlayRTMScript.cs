@@ -492,16 +492,6 @@ public class GooglePlayRTMScript : MonoBehaviour
 			m_roomLoaded = false;
 		}
 
-		public void OnParticipantLeft (Participant participant)
-		{
-			opponentLeft ();
-		}
-
-		public void OnPeersConnected (string[] participantIds)
-		{
-			Debug.Log ("=====OnPeersConnected=====" + participantIds.Length);
-		}
-
 		public void OnPeersDisconnected (string[] participantIds)
 		{
 			opponentLeft ();

@@ -5,7 +5,7 @@ using UnityEngine;
 /// ("musicOn"/"musicOff", "effectOn"/"effectOff", "vibrationOn" hold "true"/"false"; "bgmVolume" and
 /// "effectVolume" hold the level as float text); they are read back here at start. There is no
 /// audio device, so what plays is kept as state: the soundtrack and its live volume, the last
-/// effect and the live effects volume, and whether the win sounds still play.
+/// effect (cleared when a win sound is stopped) and the live effects volume.
 /// </summary>
 public class SoundController : MonoBehaviour {
 	public static SoundController instance;
@@ -18,9 +18,7 @@ public class SoundController : MonoBehaviour {
 	public const int BUTTON_SOUND = 0;
 	public const int GOAT_MOVE = 2;
 	public const int TIGER_MOVE = 3;
-	public const int GOAT_KILLED = 4;
 	public const int WIN_SOUND = 6;
-	public const int LOSE_SOUND = 7;
 	public const int WIN_SOUND2 = 9;
 
 	const int MENU_SOUNDTRACK = 1;
@@ -30,7 +28,6 @@ public class SoundController : MonoBehaviour {
 	public int lastEffect = -1;
 	public float soundEffectsVolume;
 	public int noofEffectsPlayed;
-	public bool isWinSoundPlaying;
 
 	void Awake () {
 		instance = this;
@@ -100,9 +97,6 @@ public class SoundController : MonoBehaviour {
 		}
 		lastEffect = index;
 		noofEffectsPlayed++;
-		if (index == WIN_SOUND || index == WIN_SOUND2) {
-			isWinSoundPlaying = true;
-		}
 	}
 
 	public void playButtonSnd ()
@@ -112,7 +106,6 @@ public class SoundController : MonoBehaviour {
 
 	public void stopWinSound ()
 	{
-		isWinSoundPlaying = false;
 		if (lastEffect == WIN_SOUND || lastEffect == WIN_SOUND2) {
 			lastEffect = -1;
 		}
