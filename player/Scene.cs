@@ -153,7 +153,7 @@ public static class Scene
 		foreach (Type t in sceneTypes.Where(t => hostedOn.ContainsKey(t)))
 		{
 			string[] hostField = hostedOn[t].Split('.');
-			scripts[t] = (MonoBehaviour)FieldObject(scripts.Values.First(s => s.GetType().Name == hostField[0]), hostField[1]).AddComponent(t);
+			scripts[t] = (MonoBehaviour)FieldObject(Get(hostField[0]), hostField[1]).AddComponent(t);
 		}
 		foreach (MonoBehaviour s in scripts.Values.ToList()) Wire(s);
 		foreach (MonoBehaviour s in scripts.Values) if (hiddenAtStart.Contains(s.GetType().Name)) s.gameObject.SetActive(false);
