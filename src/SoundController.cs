@@ -29,33 +29,32 @@ public class SoundController : MonoBehaviour {
 	public float soundEffectsVolume;
 	public int noofEffectsPlayed;
 
+	/// <summary>
+	/// Whether the settings page left this switch on; on until it is first saved.
+	/// </summary>
+	bool isOn (string key) {
+		return !PlayerPrefs.HasKey (key) || bool.Parse (PlayerPrefs.GetString (key));
+	}
+
+	/// <summary>
+	/// The saved level. It is saved once at the default, so the settings page always finds it even
+	/// when the sound is turned off before the slider was ever moved.
+	/// </summary>
+	float savedVolume (string key) {
+		if (!PlayerPrefs.HasKey (key)) {
+			PlayerPrefs.SetString (key, "" + 1f);
+		}
+		return float.Parse (PlayerPrefs.GetString (key));
+	}
+
 	void Awake () {
 		instance = this;
 
-		bool musicOn = true;
-		if (PlayerPrefs.HasKey ("musicOn")) {
-			musicOn = bool.Parse (PlayerPrefs.GetString ("musicOn"));
-		}
-		// The level is saved once at the default, so the settings page always finds it even when
-		// music is turned off before the slider was ever moved.
-		if (!PlayerPrefs.HasKey ("bgmVolume")) {
-			PlayerPrefs.SetString ("bgmVolume", "" + 1f);
-		}
-		bgmVolume = musicOn ? float.Parse (PlayerPrefs.GetString ("bgmVolume")) : 0f;
-
-		bool effectOn = true;
-		if (PlayerPrefs.HasKey ("effectOn")) {
-			effectOn = bool.Parse (PlayerPrefs.GetString ("effectOn"));
-		}
-		if (!PlayerPrefs.HasKey ("effectVolume")) {
-			PlayerPrefs.SetString ("effectVolume", "" + 1f);
-		}
-		effectVolume = effectOn ? float.Parse (PlayerPrefs.GetString ("effectVolume")) : 0f;
-
-		isVibration = true;
-		if (PlayerPrefs.HasKey ("vibrationOn")) {
-			isVibration = bool.Parse (PlayerPrefs.GetString ("vibrationOn"));
-		}
+		float musicLevel = savedVolume ("bgmVolume"), effectLevel = savedVolume ("effectVolume");
+		bool musicOn = isOn ("musicOn");
+		bgmVolume = musicOn ? musicLevel : 0f;
+		effectVolume = isOn ("effectOn") ? effectLevel : 0f;
+		isVibration = isOn ("vibrationOn");
 
 		setEffectsVolume ();
 		if (musicOn) {
