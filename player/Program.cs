@@ -86,12 +86,45 @@ public static class Program
 		string arg = words.Length > 1 ? words[1].Trim() : "";
 		switch (words[0])
 		{
-			case "click": Click(arg); break;
+			case "click":
+				string refused = Click(arg);
+				if (refused != null) return refused;
+				break;
 			case "tap":
 				GameObject target = GameObject.Find(arg);
 				if (target == null) return "no such object on screen: " + arg;
+				// The board's own code closes the chat panel on a tap, so only the other panels keep a finger off it.
+				string cover = View.Open().FirstOrDefault(n => !n.Contains("ChatPanel"));
+				if (cover != null && target.transform.parent == Scene.board.transform) return "refused: " + cover + " lies over the board";
+				UIToggle toggle = target.GetComponent<UIToggle>();
+				if (toggle != null) toggle.value = !toggle.value;
 				UICamera.selectedObject = target;
 				Input.Tap();
+				break;
+			case "slide":
+				string[] slide = arg.Split(' ');
+				if (!Scene.sliders.TryGetValue(slide[0], out string changed)) return "no such slider: " + slide[0];
+				UISlider slider = Scene.Find(slide[0]).GetComponent<UISlider>();
+				float value = float.Parse(slide[1], System.Globalization.CultureInfo.InvariantCulture);
+				if (!slider.gameObject.activeInHierarchy) return "refused: " + slider.name + " is not on screen";
+				if (value < 0 || value > 1) return "a slider's value is from 0 to 1";
+				slider.value = value;
+				MonoBehaviour owner = Scene.Get(slide[0].Split('.')[0]);
+				Call(owner, Handler(owner, changed));
+				break;
+			case "invite":
+				string[] invite = arg.Split(' ');
+				uint board = uint.Parse(invite[1]);
+				GooglePlayGames.PlayGamesPlatform.DeliverInvitation(invite[0], 1 + board * 2 + (invite.Length > 2 && invite[2] == "powers" ? 1u : 0u));
+				break;
+			case "join":
+				if (!GooglePlayGames.PlayGamesPlatform.DeliverJoin(arg)) return "no room is waiting for a player";
+				break;
+			case "peer":
+				var room = GooglePlayGames.PlayGamesPlatform.Instance.RealTime;
+				var peer = room.GetConnectedParticipants().FirstOrDefault(x => x.ParticipantId != room.GetSelf()?.ParticipantId);
+				if (peer == null) return "no one else is in the room";
+				GooglePlayGames.PlayGamesPlatform.DeliverMessage(peer.ParticipantId, System.Text.Encoding.UTF8.GetBytes(arg));
 				break;
 			case "key": Input.Press((KeyCode)Enum.Parse(typeof(KeyCode), arg)); break;
 			case "type":
@@ -100,15 +133,16 @@ public static class Program
 				input.value = arg;
 				break;
 			case "wait": Engine.Run(float.Parse(arg, System.Globalization.CultureInfo.InvariantCulture)); break;
-			default: return "commands: click Script.method [tag], tap NAME, key KEY, type TEXT, wait SECONDS, quit";
+			default: return "commands: click Script.method [tag], tap NAME, slide Script.slider VALUE, invite NAME BOARD [powers], join NAME, peer MESSAGE, key KEY, type TEXT, wait SECONDS, quit";
 		}
 		Settle();
 		return View.Show();
 	}
 
-	/// <summary>A tap on a button wired to Script.method, with the button's tag, also its name (the statistics page reads the
-	/// name of its board toggles); the button is kept per handler and tag.</summary>
-	static void Click(string arg)
+	/// <summary>A tap on a button wired to Script.method: the scene's button where the code switches it on and off, else one
+	/// with the given tag, also its name (the statistics page reads the name of its board toggles), kept per handler and tag.
+	/// Answers why a switched button refused the tap; null when the handler ran.</summary>
+	static string Click(string arg)
 	{
 		string[] parts = arg.Split(' ');
 		string[] handler = parts[0].Split('.');
@@ -116,7 +150,11 @@ public static class Program
 		MethodInfo m = Handler(script, handler[1]);
 		if (m == null) throw new ArgumentException("no such button handler: " + parts[0]);
 		string key = arg;
-		if (!buttons.TryGetValue(key, out GameObject button) || button == null)
+		List<GameObject> switched = Scene.Buttons(parts[0]).ToList();
+		GameObject button = switched.FirstOrDefault(b => b.activeInHierarchy);
+		if (switched.Count > 0 && button == null) return "refused: the button of " + parts[0] + " is not on screen";
+		if (button != null && button.GetComponent<BoxCollider>()?.enabled == false) return "refused: " + button.name + " is switched off";
+		if (button == null && (!buttons.TryGetValue(key, out button) || button == null))
 		{
 			button = new GameObject(parts.Length > 1 ? parts[1] : handler[1] + "_Button") { tag = parts.Length > 1 ? parts[1] : "Untagged" };
 			button.transform.parent = Scene.uiRoot.transform;
@@ -125,6 +163,12 @@ public static class Program
 			buttons[key] = button;
 		}
 		UICamera.selectedObject = button;
+		Call(script, m);
+		return null;
+	}
+
+	static void Call(MonoBehaviour script, MethodInfo m)
+	{
 		try { m.Invoke(script, null); }
 		catch (TargetInvocationException e) { Engine.Errors.Add(e.InnerException); Console.Error.WriteLine("error: " + e.InnerException); }
 	}

@@ -86,8 +86,29 @@ public static class Scene
 	};
 	/// <summary>Inputs and the label each shows its text on.</summary>
 	static readonly Dictionary<string, string> inputLabels = new Dictionary<string, string> { { "uiInput", "labelSendMsg" } };
-	static readonly string[] togglesOn = { "ToggleButtonOn" };
+	static readonly string[] togglesOn = { "ToggleButtonOn", "musicToggleOn", "effectToggleOn", "vibrationToggleOn" };
 	static readonly string[] hiddenAtStart = { "objPausePanel", "objChatPanel", "objChatIncomeMsgPanel", "PowerupPopupObject", "ExitScript" };
+
+	/// <summary>Buttons the code switches on and off, by the handler each carries: Script.field, or page/child.</summary>
+	static readonly (string handler, string button)[] sceneButtons = {
+		("GoatsAndTigers.powerUpToBuyBackGoats", "GoatsAndTigers.objBuyGoatButton"),
+		("GoatsAndTigers.powerUpToLeapTheTiger", "GoatsAndTigers.objLeapTigerButton"),
+		("GoatsAndTigers.powerUpToTimeExtension", "GoatsAndTigers.objTimeExtnButton"),
+		("GoatsAndTigers.powerUpToHint", "GoatsAndTigers.objHintButton"),
+		("MainMenu.actionToSPStartGame", "obj_SP_BoardSelectionPage/Ok_Button"),
+		("MainMenu.showThePowerUpsScreen", "obj_SP_BoardSelectionPage/Ok_Button"),
+		("MainMenu.showThePowerUpsScreen", "obj_OC_BoardSelectionPage/Ok_Button"),
+		("MainMenu.showThePowerUpsScreen", "obj_CF_BoardSelectionPage/Ok_Button"),
+		("MainMenu.actionToMPStartGame", "obj_TossWinPage/Ok_Button"),
+		("MainMenu.completeTheMyBet", "obj_ConnectionPage/Ok_Button"),
+		("MainMenu.actionToRaiseButton", "MainMenu.raiseButton"),
+		("TutorialScript.nextPage", "TutorialScript.nextButton"),
+		("TutorialScript.previousPage", "TutorialScript.previousButton"),
+	};
+	/// <summary>Sliders, by Script.field, and the handler the scene wires to each.</summary>
+	public static readonly Dictionary<string, string> sliders = new Dictionary<string, string> {
+		{ "SettingsScript.musicSlider", "musicSliderValueChanged" }, { "SettingsScript.soundsSlider", "soundsSliderValueChanged" },
+	};
 
 	/// <summary>Sizes of the arrays the scene fills, as the code indexes them.</summary>
 	static readonly Dictionary<string, int> arraySizes = new Dictionary<string, int> {
@@ -117,6 +138,21 @@ public static class Scene
 
 	public static T Get<T>() where T : MonoBehaviour { return (T)scripts[typeof(T)]; }
 	public static MonoBehaviour Get(string typeName) { return scripts.Values.FirstOrDefault(s => s.GetType().Name == typeName); }
+
+	/// <summary>The object a Script.field names, or a page's child by page/child.</summary>
+	public static GameObject Find(string path)
+	{
+		string[] p = path.Split('.', '/');
+		if (path.Contains('/')) return named[p[0]].transform.Find(p[1]).gameObject;
+		object value = Get(p[0]).GetType().GetField(p[1]).GetValue(Get(p[0]));
+		return value as GameObject ?? ((Component)value).gameObject;
+	}
+
+	/// <summary>The scene buttons that carry a handler (Script.method); none for a handler that no switched button carries.</summary>
+	public static IEnumerable<GameObject> Buttons(string handler)
+	{
+		return sceneButtons.Where(b => b.handler == handler).Select(b => Find(b.button));
+	}
 
 	/// <summary>A fresh start: the game's and the stand-ins' statics as at launch, a new scene, Awake and OnEnable run.</summary>
 	public static void Build(Action settings)

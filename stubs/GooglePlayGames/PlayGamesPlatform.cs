@@ -27,6 +27,12 @@ namespace GooglePlayGames
 			return invitation;
 		}
 
+		/// <summary>Host: a player named name joins the room being set up; false when there is none, or it has its peer.</summary>
+		public static bool DeliverJoin(string name)
+		{
+			return Instance.RealTime.Join(name);
+		}
+
 		/// <summary>Host: a peer's message arrives in the room, as the peer would send it; false when there is no room.</summary>
 		public static bool DeliverMessage(string senderId, byte[] data)
 		{

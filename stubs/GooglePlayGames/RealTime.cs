@@ -1,4 +1,4 @@
-// Stand-in for the Google Play Games plugin's real-time multiplayer: rooms that are set up but in which no peer joins on this machine (only an accepted invitation's inviter is there); messages sent are recorded.
+// Stand-in for the Google Play Games plugin's real-time multiplayer: rooms that are set up but in which no peer joins on this machine (only an accepted invitation's inviter, or a player the host has join); messages sent are recorded.
 using System.Collections.Generic;
 using System.Text;
 
@@ -106,12 +106,21 @@ namespace GooglePlayGames
 
 		internal Invitation AddInvitation(string inviterName, uint variant)
 		{
-			Invitation invitation = new Invitation {
-				InvitationId = "invitation" + (++invitationCount), Variant = variant,
-				Inviter = new Participant { ParticipantId = "p:player:" + inviterName, DisplayName = inviterName } };
+			Invitation invitation = new Invitation { InvitationId = "invitation" + (++invitationCount), Variant = variant, Inviter = Player(inviterName) };
 			invitations.Add(invitation);
 			return invitation;
 		}
+
+		/// <summary>The room set up, with no one in it yet, connects with the named player as the peer.</summary>
+		internal bool Join(string name)
+		{
+			if (room == null || peer != null) return false;
+			peer = Player(name);
+			room.OnRoomConnected(true);
+			return true;
+		}
+
+		static Participant Player(string name) { return new Participant { ParticipantId = "p:player:" + name, DisplayName = name }; }
 
 		internal bool Receive(string senderId, byte[] data)
 		{
