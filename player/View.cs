@@ -19,6 +19,9 @@ public static class View
 		new System.Text.RegularExpressions.Regex("Popup|Exit|NewAchievement|BonusPanel|bannerHolderGO|Tutorial|ChatPanel|PausePanel|LanguagePanel|PowerupsPanel|ResultScreens|_(SP|MP)_.*Page$");
 
 	static int screensShown;
+	/// <summary>The game screen's boards, each counting down to its next move.</summary>
+	static readonly System.Reflection.FieldInfo[] boards = typeof(GoatsAndTigers).GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+		.Where(f => typeof(BoardProperties).IsAssignableFrom(f.FieldType)).ToArray();
 	/// <summary>The pictures that flip through an animation's frames (the stars): no news.</summary>
 	const string animation = "animStarTextures";
 
@@ -38,7 +41,7 @@ public static class View
 		MonoBehaviour[] scripts = Scene.uiRoot.GetComponentsInChildren<MonoBehaviour>();
 		if (scripts.Any(t => t is iTween || t is UITweener tween && tween.enabled && tween.style == UITweener.Style.Once)) return true;
 		string positions = string.Join(";", Pieces().Select(p => p.transform.localPosition.ToString()));
-		string counters = string.Join(";", scripts.OfType<BoardProperties>().Select(b => b.counter));
+		string counters = string.Join(";", boards.Select(f => (f.GetValue(Scene.Get<GoatsAndTigers>()) as BoardProperties)?.counter));
 		bool moved = positions != lastPositions || counters != lastCounters;
 		lastPositions = positions;
 		lastCounters = counters;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using GooglePlayGames;
 using Xunit;
 
 public class OnlineTests
@@ -21,11 +20,6 @@ public class OnlineTests
 		return Play.server.Game.Data.Users.Values.First(u => u.Gid == "player:" + name);
 	}
 
-	static void FromDave(string message)
-	{
-		Assert.True(PlayGamesPlatform.DeliverMessage("p:player:Dave", System.Text.Encoding.UTF8.GetBytes(message)));
-	}
-
 	[Fact]
 	public void AnOpenChallengeNobodyJoinsIsPlayedAgainstTheFakePlayerForTheBet()
 	{
@@ -37,8 +31,10 @@ public class OnlineTests
 		p.Do("click MainMenu.increaseTheBetValue", "click MainMenu.increaseTheBetValue", "click MainMenu.decreaseTheBetValue");
 		Assert.Contains("uiLabelYourBetValue: 125", p.Last);
 		Assert.Contains("page: 09_MP_TossWinPagePanel", p.Do("click MainMenu.completeTheMyBet", "wait 20"));
-		p.Do("click MainMenu.actionsToMPTeamSelection 1", "click MainMenu.actionToMPStartGame");
-		Assert.Contains(" 5G", p.Do("tap SpotObject5"));
+		p.Do("click MainMenu.actionsToMPTeamSelection 0", "click MainMenu.actionToMPStartGame");
+		string view = p.Do("tap Tiger0", "tap SpotObject2");
+		Assert.Contains(" 2T", view);
+		Assert.Contains("goatsLeftLabel: 3", view);	// the fake player's answer, after its wait, comes with the move
 		Assert.Contains("labelIncomMsg: HaHa!", p.Do("click GoatsAndTigers.showTheChatPanel", "type Hello", "click GoatsAndTigers.sendTheChatMsg"));
 		Assert.Contains("obj_MP_LosePage", p.Do("wait 70"));
 		Assert.Contains("uiLabelMP_TotalCoins_InLosePage: 375", p.Last);
@@ -55,24 +51,26 @@ public class OnlineTests
 		p.Do("click MainMenu.actionsToLandingPageButtons 2", "click MainMenu.actionsToMPBoardSelection 1", "click MainMenu.showThePowerUpsScreen");
 		Assert.Contains("page: obj_ConnectionPage", p.Do("click MainMenu.goFromPowerUpsScreen"));
 		Assert.Contains("Name: Dora", p.Do("click PlayerSelection.ShowMe"));
+		Assert.Contains("oppNameInConnection: Dora", p.Do("join Dora"));
 	}
 
 	[Fact]
-	public void AnInvitationAcceptedStartsTheMatchAndThePeersPlacementArrivesAsAMessage()
+	public void AnInvitationDeclinedThenOneAcceptedIsPlayedToItsResultAgainstThePeersMoves()
 	{
 		var p = SignedIn("Eve");
-		PlayGamesPlatform.DeliverInvitation("Dave", 1);
-		Assert.Contains("page: obj_InvitePage", p.Do("wait 1"));
-		Assert.Contains("nameLabel: Dave", p.Last);
+		Assert.Contains("powerupOnOff: SPECIAL POWERS ON", p.Do("invite Dave 1 powers"));
+		Assert.Contains("page: obj_LandingPage", p.Do("click GooglePlayRTMScript.declineInvitation"));
+		Assert.Contains("powerupOnOff: SPECIAL POWERS OFF", p.Do("invite Dave 0"));
 		Assert.Contains("oppNameInConnection: Dave", p.Do("click GooglePlayRTMScript.acceptInvitation"));
-		p.Do("click MainMenu.completeTheMyBet");
-		FromDave("BET_COMPLETED:1");
-		p.Do("wait 1");
-		FromDave("TR:false");
-		FromDave("YT:0,ST:1");
-		Assert.Contains("page: obj_GamePlay", p.Do("wait 1"));
-		FromDave("PM:2,sPI:7");
-		Assert.Contains(" 7G", p.Do("wait 1"));
-		Assert.Contains("PM:13", RealTimeMultiplayerClient.sentMessages);
+		Assert.Contains("sent: BET_COMPLETED:1", p.Do("click MainMenu.completeTheMyBet"));
+		Assert.Contains("page: obj_GamePlay", p.Do("peer BET_COMPLETED:1", "peer TR:false", "peer YT:0,ST:1"));
+		string view = p.Do("peer PM:2,sPI:7");
+		Assert.Contains(" 7G", view);
+		Assert.Contains("sent: PM:13", view);
+		Assert.Contains("sent: PM:4,tTI:0,tTP:2", p.Do("tap Tiger0", "tap SpotObject2"));
+		p.Do("peer PM:13", "peer PM:2,sPI:5", "tap Tiger0", "tap SpotObject8", "peer PM:13", "peer PM:2,sPI:3", "peer PM:2,sPI:5", "tap Tiger0");
+		view = p.Do("tap SpotObject2");	// the second goat taken
+		Assert.Contains("obj_MP_WonPage", view);
+		Assert.Contains("uiTextureMPGoatOrTiger: resultTiger", view);
 	}
 }

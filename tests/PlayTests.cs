@@ -36,7 +36,9 @@ public class PlayTests
 		var p = SignedInMatchWithCoins(1);
 		var game = Scene.Get<GoatsAndTigers>();
 		Assert.False(Enabled(game.objBuyGoatButton));
-		Assert.Contains("uiLabelGoatsKilled: 1/2", p.Do("tap SpotObject2"));	// the computer's tiger jumps it
+		string captured = p.Do("tap SpotObject2");	// the computer's tiger jumps it
+		Assert.Contains("uiLabelGoatsKilled: 1/2", captured);
+		Assert.Contains("vibration", captured);
 		Assert.True(Enabled(game.objBuyGoatButton));
 		string view = p.Do("click GoatsAndTigers.powerUpToBuyBackGoats 0");
 		Assert.Contains("uiLabelGoatsKilled: 0/2", view);
@@ -68,6 +70,9 @@ public class PlayTests
 		Assert.Contains("powerUpmsg: logicDictatesText", view);
 		Assert.Contains("uiLabelCoinsInGameScreen: 25", view);
 		Assert.Contains("uiLabelNoofpowerups4: 2", view);
+		// One power-up a turn: the others are switched off, and their buttons take no click.
+		Assert.Equal("refused: objTimeExtnButton is switched off", p.Do("click GoatsAndTigers.powerUpToTimeExtension 3"));
+		Assert.Equal("25", Scene.Get<GoatsAndTigers>().uiLabelCoinsInGameScreen.text);
 	}
 
 	[Fact]
@@ -87,7 +92,11 @@ public class PlayTests
 		Assert.Contains(" 0T", p.Do("tap SpotObject9", "wait 5"));	// no computer moves the tiger
 		p.Do("tap Tiger0", "tap SpotObject2", "tap SpotObject8", "tap Tiger0", "tap SpotObject5", "tap SpotObject1",
 			"tap Tiger0", "tap SpotObject4", "tap SpotObject3", "tap Tiger0", "tap SpotObject7");
-		Assert.Contains("obj_SP_NotSigned_WonPage", p.Do("tap SpotObject4"));	// the tiger on 7 is cornered
+		string end = p.Do("tap SpotObject4");	// the tiger on 7 is cornered
+		Assert.Contains("obj_SP_NotSigned_WonPage", end);
+		Assert.Contains("uiTextureNotSignedSPGoatOrTiger: resultGoat", end);	// the goats won
+		Assert.Contains("tigersCorneredLabel: 1/1", end);
+		Assert.Contains(" 4G  5.  6. \n   7T", end);
 		Assert.Empty(GooglePlayGames.RealTimeMultiplayerClient.sentMessages);
 		Assert.Contains("page: obj_LandingPage", p.Do("click MainMenu.showTheLandingPage"));
 		Assert.False(MODECONSTANTS.isOfflineTwoplayergame);
@@ -117,8 +126,9 @@ public class PlayTests
 		var p = new Play();
 		p.Do("click LanguageSelectionScript.languageButtonClicked 1", "click MainMenu.actionsToLandingPageButtons 6",
 			"click SettingsScript.offTheMusic", "click SettingsScript.offTheVibration");
-		Scene.Get<SettingsScript>().soundsSlider.value = 0.4f;	// a drag of the effects slider
-		Assert.Contains("soundsSliderLabel: 40", p.Do("click SettingsScript.soundsSliderValueChanged"));
+		string view = p.Do("slide SettingsScript.soundsSlider 0.4");
+		Assert.Contains("soundsSliderLabel: 40", view);
+		Assert.Contains("effects volume: 0.4", view);	// the effects start on
 
 		var again = new Play(prefs: p.Prefs);
 		Assert.Contains("selectedLanguageLabel: HINDI", again.Do("wait 0"));
@@ -134,6 +144,7 @@ public class PlayTests
 		var p = new Play();
 		p.Do("click LanguageSelectionScript.languageButtonClicked 0", "click MainMenu.actionsToLandingPageButtons 7");
 		Assert.Contains("pageno: 1/7", p.Do("click HelpScript.tutorialsClicked"));
+		Assert.Equal("refused: previousButton is switched off", p.Do("click TutorialScript.previousPage"));
 		for (int i = 2; i <= 7; i++) Assert.Contains("pageno: " + i + "/7", p.Do("click TutorialScript.nextPage"));
 		Assert.DoesNotContain("pageno", p.Do("click TutorialScript.nextPage"));
 		Assert.Contains("pageno: 6/7", p.Do("click TutorialScript.previousPage"));

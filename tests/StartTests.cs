@@ -12,4 +12,13 @@ public class StartTests
 		Assert.Contains("page: obj_LandingPage", p.Do("key Escape"));
 		Assert.Contains("open: ExitScript", p.Do("key Escape"));
 	}
+
+	[Fact]
+	public void TheLanguagePanelShowsAgainWhenItsToggleIsTapped()
+	{
+		var p = new Play();
+		Assert.Contains("showAgainToggle: on", p.Do("tap showAgainToggle"));
+		p.Do("click LanguageSelectionScript.languageButtonClicked 0");
+		Assert.Contains("obj_LanguagePanel", new Play(prefs: p.Prefs).Do("wait 0"));
+	}
 }
