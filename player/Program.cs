@@ -30,7 +30,7 @@ public static class Program
 			if (line.Trim().Length == 0) continue;
 			Console.WriteLine("> " + line.Trim());
 			try { Console.WriteLine(Do(line)); }
-			catch (Exception e) when (e is ArgumentException || e is FormatException || e is OverflowException) { Console.WriteLine(e.Message); }
+			catch (Exception e) when (e is ArgumentException || e is FormatException || e is OverflowException || e is IndexOutOfRangeException) { Console.WriteLine(e is IndexOutOfRangeException ? Do("") : e.Message); }
 		}
 		server?.Stop();
 		return 0;
