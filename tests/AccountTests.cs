@@ -50,7 +50,7 @@ public class AccountTests
 	}
 
 	[Fact]
-	public void RewardedVideosAddTheirCoins()
+	public void RewardedVideosAddTheirCoinsAndTheNextSignInKeepsThem()
 	{
 		var p = SignedIn("Ravi");
 		p.Do("click MainMenu.actionsToLandingPageButtons 9");
@@ -58,6 +58,8 @@ public class AccountTests
 		string view = p.Do("click MainMenu.actionToPopup", "click AdIntegrateScript.ShowUnityAds");
 		Assert.Contains("popupLabel: Now you earned 50 coins!", view);
 		Assert.Contains("uiLabelPlayerCoinsValueInLandPage: 60", view);
+		SignedIn("Ravi", p.Prefs).Do("wait 2");
+		Assert.Equal("60", Scene.Get<MainMenu>().uiLabelPlayerCoinsValueInLandPage.text);
 	}
 
 	[Fact]

@@ -80,16 +80,18 @@ namespace GameServer
 			}
 		}
 
-		// gid (the sign-in id), name; optional xp, coins start a new user's record. Returns the user's id and stored values.
+		// gid (the sign-in id), name; optional xp, coins: the device's values, stored as they stand (as MatchInit does). Returns the user's id and stored values.
 		private void Login(Dictionary<string, string> f, JsonObject r)
 		{
 			string gid = Field(f, "gid");
 			User u = Data.Users.Values.FirstOrDefault(x => x.Gid == gid);
 			if (u == null)
 			{
-				u = new User { Id = (Data.NextUserId++).ToString(), Gid = gid, Xp = Number(f, "xp", 0), Coins = Number(f, "coins", 0) };
+				u = new User { Id = (Data.NextUserId++).ToString(), Gid = gid };
 				Data.Users[u.Id] = u;
 			}
+			u.Xp = Number(f, "xp", u.Xp);
+			u.Coins = Number(f, "coins", u.Coins);
 			string name;
 			u.Name = f.TryGetValue("name", out name) && name != string.Empty ? name : (u.Name ?? gid);
 			r["userid"] = u.Id;
