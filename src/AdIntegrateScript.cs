@@ -46,6 +46,7 @@ public class AdIntegrateScript : MonoBehaviour {
 	void OnDestroy()
 	{
 		AdMobAndroidManager.interstitialDismissingScreenEvent -= interstitialDismissingScreenEvent;
+		AdMobAndroidManager.interstitialReceivedAdEvent -= this.interstitialReceivedAdEvent;
 	}
 
 	/// <summary>
@@ -74,6 +75,7 @@ public class AdIntegrateScript : MonoBehaviour {
 			Debug.Log("InitAdIntegrate Called " + CONTROLLER.isAdPurchased + " " + CONTROLLER.isNeedBannerAd);
 			AdMobAndroid.createBanner (adMobAndroid_BannerID, AdMobAndroidAd.SmartBanner, AdMobAdPlacement.RightBottom);
 
+			AdMobAndroidManager.interstitialReceivedAdEvent -= this.interstitialReceivedAdEvent;
 			AdMobAndroidManager.interstitialReceivedAdEvent += this.interstitialReceivedAdEvent;
 
 			ShowAd ();

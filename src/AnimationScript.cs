@@ -319,12 +319,11 @@ public class AnimationScript : MonoBehaviour {
 		/// </summary>
 		public void increaseTheFrameNo()
 		{
+				frameNo++;
 				for(byte i=0;i<animStarTextures.Length;i++)
 				{
 						if(animStarTextures[i].gameObject.activeSelf)
 						{
-								frameNo++;
-							
 								if(frameNo<25)
 								{
 										showTheStarShineAnim(i,frameNo);

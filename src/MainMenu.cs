@@ -1461,10 +1461,10 @@ public class MainMenu : MonoBehaviour
 				spBoardButton1.transform.localScale = animScript.toScale;
 				spBoardButton2.gameObject.SetActive (true);
 				spBoardButton2.transform.localScale = animScript.toScale;
-				spBoardButton2.gameObject.SetActive (true);
-				spBoardButton2.transform.localScale = animScript.toScale;
-				spBoardButton2.gameObject.SetActive (true);
-				spBoardButton2.transform.localScale = animScript.toScale;
+				spBoardButton3.gameObject.SetActive (true);
+				spBoardButton3.transform.localScale = animScript.toScale;
+				spBoardButton4.gameObject.SetActive (true);
+				spBoardButton4.transform.localScale = animScript.toScale;
 				spGoat.gameObject.SetActive (true);
 				spGoat.transform.localScale = animScript.toScale;
 				spTiger.gameObject.SetActive (true);

@@ -55,7 +55,8 @@ public class SettingsScript : MonoBehaviour {
 		if (musicToggleOn.value) {
 			musicSlider.value = SoundController.bgmVolume;
 		} else {
-			musicSlider.value =float.Parse(PlayerPrefs.GetString("bgmVolume"));
+			// A level never saved is the full level the music starts at.
+			musicSlider.value =float.Parse(PlayerPrefs.GetString("bgmVolume", "" + 1f));
 		}
 		// Label is a truncated percent: 0.756 shows "75".
 		int musicValue = (int)(musicSlider.value * 100);
@@ -75,7 +76,7 @@ public class SettingsScript : MonoBehaviour {
 		if (effectToggleOn.value) {
 			soundsSlider.value = SoundController.effectVolume;
 		} else {
-			soundsSlider.value =float.Parse(PlayerPrefs.GetString("effectVolume"));
+			soundsSlider.value =float.Parse(PlayerPrefs.GetString("effectVolume", "" + 1f));
 		}
 
 		int soundValue = (int)(soundsSlider.value * 100);

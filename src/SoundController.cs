@@ -37,14 +37,10 @@ public class SoundController : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The saved level. It is saved once at the default, so the settings page always finds it even
-	/// when the sound is turned off before the slider was ever moved.
+	/// The saved level; the full level until the slider is first moved.
 	/// </summary>
 	float savedVolume (string key) {
-		if (!PlayerPrefs.HasKey (key)) {
-			PlayerPrefs.SetString (key, "" + 1f);
-		}
-		return float.Parse (PlayerPrefs.GetString (key));
+		return float.Parse (PlayerPrefs.GetString (key, "" + 1f));
 	}
 
 	void Awake () {

@@ -939,13 +939,6 @@ public class SquareBoard:BoardProperties {
 								if(BoardProperties.goats[j].GetComponent<GoatProperties>().positionInBoard == middleIndex)
 								{
 									tempGoatIndex = j;
-									BoardProperties.goats [tempGoatIndex].GetComponent<GoatProperties> ().positionInBoard = -1;
-									BoardProperties.goats [tempGoatIndex].SetActive (false);
-									spot [middleIndex] = MODECONSTANTS.EMPTY;
-									MODECONSTANTS.huntedgoats ++;
-									MainMenu.instance.animScript.showTheAnimofGoatCaptured ((byte)tempGoatIndex);
-									this.objGt.uiLabelGoatsKilled.text = "" + MODECONSTANTS.huntedgoats+"/"+MODECONSTANTS.HUN_TO_WIN;
-									BoardProperties.onboardGoats--;
 									break;
 								}
 							}
@@ -966,7 +959,17 @@ public class SquareBoard:BoardProperties {
 				if(!this.objGt.isRepeatedMovesExceeded(fromPosition,toPosition,noofpossibletigermoves))
 				{
 					//tiger hunting
-					
+					if(tempGoatIndex != -1)
+					{
+						// The captured goat goes only once the move is allowed.
+						spot [BoardProperties.goats [tempGoatIndex].GetComponent<GoatProperties> ().positionInBoard] = MODECONSTANTS.EMPTY;
+						BoardProperties.goats [tempGoatIndex].GetComponent<GoatProperties> ().positionInBoard = -1;
+						BoardProperties.goats [tempGoatIndex].SetActive (false);
+						MODECONSTANTS.huntedgoats ++;
+						MainMenu.instance.animScript.showTheAnimofGoatCaptured ((byte)tempGoatIndex);
+						this.objGt.uiLabelGoatsKilled.text = "" + MODECONSTANTS.huntedgoats+"/"+MODECONSTANTS.HUN_TO_WIN;
+						BoardProperties.onboardGoats--;
+					}
 						BoardProperties.tigers[BoardProperties.selectedTigerIndex].SetActive(true);
 						BoardProperties.tigers[BoardProperties.selectedTigerIndex].GetComponent<TigerProperties>().positionInBoard = toPosition;
 						spot[fromPosition] = MODECONSTANTS.EMPTY;
@@ -1299,6 +1302,7 @@ public class SquareBoard:BoardProperties {
 						moveTheTiger(repeatedmoveIndexTiger,repeatedmoveTo);
 						spot[repeatedmoveTo] = MODECONSTANTS.TIGER; 
 						this.objGt.checkAIRepeatMoves(repeatedmoveFrom,repeatedmoveTo);
+						tigerPositonInBoard = repeatedmoveFrom;
 					}
 				}
 			}

@@ -848,25 +848,14 @@ public class TriangleBigBoard : BoardProperties {
 								if(goatSpotLinks[fromPosition,j]>0 && goatSpotLinks[toPosition,k]>0 && goatSpotLinks[fromPosition,j]==goatSpotLinks[toPosition,k])
 								{
 									if(spot[goatSpotLinks[fromPosition,j]]==MODECONSTANTS.GOAT){
-										// The goat is found by position and hidden, its spot is
-										// freed, and the hunted count goes up.
+										// The goat is found by position; it is captured below,
+										// once the move is allowed.
 										for(byte m=0;m < goats.Length ; m++)
 										{
 											if(goats[m].GetComponent<GoatProperties>().positionInBoard==goatSpotLinks[fromPosition,j])
 												
 											{
 												killedGoatIndex=m;
-												goats[killedGoatIndex].GetComponent<GoatProperties>().positionInBoard = -1;
-												goats[killedGoatIndex].SetActive(false);
-												
-												spot[goatSpotLinks[fromPosition,j]]=MODECONSTANTS.EMPTY;
-												MODECONSTANTS.huntedgoats++;
-												
-												MainMenu.instance.animScript.showTheAnimofGoatCaptured(killedGoatIndex);
-												
-												objGt.uiLabelGoatsKilled.text=""+MODECONSTANTS.huntedgoats+"/"+MODECONSTANTS.HUN_TO_WIN;
-												
-												onboardGoats--;
 												break;
 											}
 											
@@ -896,6 +885,17 @@ public class TriangleBigBoard : BoardProperties {
 				int noofpossiblemoves=findNumberOfPossibleMoves(MODECONSTANTS.TIGER);
 				if(!objGt.isRepeatedMovesExceeded(fromPosition,toPosition,noofpossiblemoves))
 				{
+					if(killedGoatIndex != -1)
+					{
+						// The goat is hidden, its spot is freed, and the hunted count goes up.
+						spot[goats[killedGoatIndex].GetComponent<GoatProperties>().positionInBoard]=MODECONSTANTS.EMPTY;
+						goats[killedGoatIndex].GetComponent<GoatProperties>().positionInBoard = -1;
+						goats[killedGoatIndex].SetActive(false);
+						MODECONSTANTS.huntedgoats++;
+						MainMenu.instance.animScript.showTheAnimofGoatCaptured(killedGoatIndex);
+						objGt.uiLabelGoatsKilled.text=""+MODECONSTANTS.huntedgoats+"/"+MODECONSTANTS.HUN_TO_WIN;
+						onboardGoats--;
+					}
 					tigers[selectedTigerIndex].SetActive(true);
 					tigers[selectedTigerIndex].GetComponent<TigerProperties>().positionInBoard=toPosition;
 					spot[fromPosition]=MODECONSTANTS.EMPTY;
@@ -1179,6 +1179,7 @@ public class TriangleBigBoard : BoardProperties {
 						moveTheTiger(backupMoveTiger,backupToPosition);
 						spot[backupToPosition]=MODECONSTANTS.TIGER;
 						objGt.checkAIRepeatMoves(backupFromPosition,backupToPosition);
+						tigerPositonInBoard=backupFromPosition;
 					}
 				}
 			}//End If not hunted
@@ -1391,7 +1392,8 @@ public class TriangleBigBoard : BoardProperties {
 				int tempIndex=goatSpotLinks[tigerPositonInBoard,j];
 				if(tempIndex>-1)
 				{
-					int tempIndex1=goatSpotLinks[tempIndex,j];
+					// From spot 0 a jump goes on in direction 2, as in findNumberOfPossibleMoves.
+					int tempIndex1=goatSpotLinks[tempIndex,((tigerPositonInBoard==0)?2:j)];
 					if(spot[tempIndex]==MODECONSTANTS.EMPTY || (tempIndex1>-1 && spot[tempIndex]==MODECONSTANTS.GOAT && spot[tempIndex1]==MODECONSTANTS.EMPTY))
 					{
 						nooftigersCornered=nooftigersCornered-1;

@@ -975,21 +975,13 @@ public class TriangleBoard : BoardProperties
                                     if (spot[goatSpotLinks[fromPosition, link1]] == MODECONSTANTS.GOAT)
                                     {
                                         // Only the first goat whose positionInBoard matches is
-                                        // removed. Captured goats have their position set to -1,
-                                        // so they never match again.
+                                        // removed, once the move is allowed. Captured goats have
+                                        // their position set to -1, so they never match again.
                                         for (byte goatSpotIndex = 0; goatSpotIndex < goats.Length; goatSpotIndex++)
                                         {
                                             if (goats[goatSpotIndex].GetComponent<GoatProperties>().positionInBoard == goatSpotLinks[fromPosition, link1])
                                             {
                                                 inBetweenGoatIndex = goatSpotIndex;
-                                                goats[inBetweenGoatIndex].GetComponent<GoatProperties>().positionInBoard = -1;
-                                                goats[inBetweenGoatIndex].SetActive(false);
-                                                spot[goatSpotLinks[fromPosition, link1]] = MODECONSTANTS.EMPTY;
-                                                Debug.Log("inBetweenGoatIndex====" + inBetweenGoatIndex);
-                                                MODECONSTANTS.huntedgoats = MODECONSTANTS.huntedgoats + 1;
-                                                MainMenu.instance.animScript.showTheAnimofGoatCaptured(inBetweenGoatIndex);
-                                                objGt.uiLabelGoatsKilled.text = "" + MODECONSTANTS.huntedgoats + "/" + MODECONSTANTS.HUN_TO_WIN;
-                                                onboardGoats--;
                                                 break;
                                             }
                                         }
@@ -1017,6 +1009,17 @@ public class TriangleBoard : BoardProperties
                 if (!objGt.isRepeatedMovesExceeded(fromPosition, toPosition, possibleMoves))
                 {   // try it here once...
                     Debug.Log("22222222:");
+                    if (inBetweenGoatIndex != -1)
+                    {
+                        spot[goats[inBetweenGoatIndex].GetComponent<GoatProperties>().positionInBoard] = MODECONSTANTS.EMPTY;
+                        goats[inBetweenGoatIndex].GetComponent<GoatProperties>().positionInBoard = -1;
+                        goats[inBetweenGoatIndex].SetActive(false);
+                        Debug.Log("inBetweenGoatIndex====" + inBetweenGoatIndex);
+                        MODECONSTANTS.huntedgoats = MODECONSTANTS.huntedgoats + 1;
+                        MainMenu.instance.animScript.showTheAnimofGoatCaptured(inBetweenGoatIndex);
+                        objGt.uiLabelGoatsKilled.text = "" + MODECONSTANTS.huntedgoats + "/" + MODECONSTANTS.HUN_TO_WIN;
+                        onboardGoats--;
+                    }
                     tigers[selectedTigerIndex].SetActive(true);
                     tigers[selectedTigerIndex].GetComponent<TigerProperties>().positionInBoard = toPosition;
 
@@ -1543,6 +1546,7 @@ public class TriangleBoard : BoardProperties
                         moveTheTiger(nativeIndex, anotherIndex);
                         spot[anotherIndex] = MODECONSTANTS.TIGER;//to avoid overlap
                         objGt.checkAIRepeatMoves(newIndex, anotherIndex);
+                        tigerPositonInBoard = newIndex;
                     }
                 }
             }
@@ -1585,9 +1589,8 @@ public class TriangleBoard : BoardProperties
                 int nativeSpot = goatSpotLinks[tigerPositonInBoard, j];
                 if (nativeSpot > -1)
                 {
-                    // This reads the same direction column even for the apex, unlike the capture
-                    // code, which uses column 2 there.
-                    int nativeSpot1 = goatSpotLinks[nativeSpot, j];
+                    // From the apex a jump goes on in column 2, as in the capture code.
+                    int nativeSpot1 = goatSpotLinks[nativeSpot, (tigerPositonInBoard == 0) ? 2 : j];
                     if ((spot[nativeSpot] == MODECONSTANTS.EMPTY) || ((nativeSpot1 > -1) && (spot[nativeSpot] == MODECONSTANTS.GOAT) && (spot[nativeSpot1] == MODECONSTANTS.EMPTY)))
                     {
                         tigerCornered--;

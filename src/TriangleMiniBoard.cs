@@ -719,13 +719,6 @@ public class TriangleMiniBoard : BoardProperties {
 									for (byte l = 0; l < goats.Length; l++) {
 										if (goats [l].GetComponent<GoatProperties> ().positionInBoard == goatSpotLinks [fromPosition, j]) {
 											hitedGoatIndex = l;
-											goats [hitedGoatIndex].GetComponent<GoatProperties> ().positionInBoard = -1;
-											goats [hitedGoatIndex].SetActive (false);
-											spot [goatSpotLinks [fromPosition, j]] = MODECONSTANTS.EMPTY;
-											MODECONSTANTS.huntedgoats++;
-											MainMenu.instance.animScript.showTheAnimofGoatCaptured(hitedGoatIndex);
-											objGt.uiLabelGoatsKilled.text = "" + MODECONSTANTS.huntedgoats + "/" + MODECONSTANTS.HUN_TO_WIN;
-											onboardGoats--;
 											break;
 										}
 									}
@@ -748,6 +741,16 @@ public class TriangleMiniBoard : BoardProperties {
 				// move is a forbidden repeat, the game ends.
 				int movesCount = findNumberOfPossibleMoves (MODECONSTANTS.TIGER);
 				if (!objGt.isRepeatedMovesExceeded (fromPosition, toPosition, movesCount)) {
+					// A jumped goat is captured only once the move is allowed.
+					if (hitedGoatIndex != -1) {
+						spot [goats [hitedGoatIndex].GetComponent<GoatProperties> ().positionInBoard] = MODECONSTANTS.EMPTY;
+						goats [hitedGoatIndex].GetComponent<GoatProperties> ().positionInBoard = -1;
+						goats [hitedGoatIndex].SetActive (false);
+						MODECONSTANTS.huntedgoats++;
+						MainMenu.instance.animScript.showTheAnimofGoatCaptured(hitedGoatIndex);
+						objGt.uiLabelGoatsKilled.text = "" + MODECONSTANTS.huntedgoats + "/" + MODECONSTANTS.HUN_TO_WIN;
+						onboardGoats--;
+					}
 					tigers [selectedTigerIndex].SetActive (true);
 					tigers [selectedTigerIndex].GetComponent<TigerProperties> ().positionInBoard = toPosition;
 					spot [fromPosition] = MODECONSTANTS.EMPTY;
@@ -1008,7 +1011,7 @@ public class TriangleMiniBoard : BoardProperties {
 			for (int i = 0; i < 4; i++) {
 				int spotI = goatSpotLinks [tigerPositonInBoard, i];
 				if (spotI > -1) {
-					int gnext = goatSpotLinks [spotI, i];
+					int gnext = goatSpotLinks [spotI, (tigerPositonInBoard == 0) ? 2 : i];
 					if (((spot [spotI] == MODECONSTANTS.EMPTY) || ((gnext > -1) && (spot [spotI] == MODECONSTANTS.GOAT) && (spot [gnext] == MODECONSTANTS.EMPTY)))) {
 						tigersCornered--;
 						break;

@@ -143,6 +143,10 @@ public class TutorialScript : MonoBehaviour {
 				objPrevious = null;
 			}
 		}
+		// An interrupted pass may also leave page 0's goat 0 shown or page 5's goat 2 at scale
+		// zero; every page starts without the one and with the other at full size.
+		objGoats[0].SetActive(false);
+		objGoats[2].transform.localScale=MainMenu.instance.animScript.toScale;
 		switch(tutorialIndex){
 		case 0:
 			// The flag is set only here, so Next and Skip become usable once page 0 has played at
@@ -369,9 +373,6 @@ public class TutorialScript : MonoBehaviour {
 			for(int i=1;i<15;i++){
 				objGoats[i].SetActive(true);
 			}
-			// Goat 2 may still be at scale zero if this page was interrupted before it was
-			// restored, so it is set back to full size before the capture is shown again.
-			objGoats[2].transform.localScale=MainMenu.instance.animScript.toScale;
 			iTween.MoveTo(objHand,iTween.Hash("position",objTigers[2].transform.localPosition,"islocal",true,"time",0.5f));
 			yield return new WaitForSeconds(0.6f);
 			

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using Pokkt;
 using UnityEngine.UI;
@@ -14,6 +15,8 @@ public class VideoOperations : MonoBehaviour
     public bool isVideoDownloaded;
     private float _totalPointsEarned = 0;
     bool incent = true;
+    // The listeners on the SDK's shared dispatcher that use this object, taken off in OnDestroy.
+    Action<string> videoCompleted, videoGratified;
     // Use this for initialization
     void Awake()
     {
@@ -80,7 +83,7 @@ public class VideoOperations : MonoBehaviour
         };
 
         //note: This event is fired when you skip video,(If video has ASE)
-        PokktManager.Dispathcer.VideoCompletedEvent += (message) =>
+        PokktManager.Dispathcer.VideoCompletedEvent += videoCompleted = (message) =>
         {
 
             // Completion clears the ready flag, so PlayVideo shows the "not ready" toast until the
@@ -90,16 +93,17 @@ public class VideoOperations : MonoBehaviour
         };
 
         //note: This event is fired when video is completed
-        PokktManager.Dispathcer.VideoGratifiedEvent += (message) =>
+        PokktManager.Dispathcer.VideoGratifiedEvent += videoGratified = (message) =>
         {
 
-            // The message is parsed as a float, but coins get the truncated int: "12.7" adds 12.7
-            // to the total but 12 coins. A message that is not a number, or a coinsValue that is
-            // not a long, throws here before anything is credited.
-            _totalPointsEarned += float.Parse(message);
-            Debug.Log("VideoGratifiedEvent _totalPointsEarned 11:" + (int)float.Parse(message));
-            CONTROLLER.coinsValue = string.Empty + ((long.Parse(CONTROLLER.coinsValue)) + ((int)float.Parse(message)) );
-            MainMenu.instance.obj_PopupScript.showThePopupByLabel("Now you earned " + (int)float.Parse(message) + " coins!");
+            // The message is parsed as a float with a dot, whatever the device's locale, but coins
+            // get the truncated int: "12.7" adds 12.7 to the total but 12 coins. A message that is
+            // not a number, or a coinsValue that is not a long, throws here before anything is
+            // credited.
+            _totalPointsEarned += float.Parse(message, CultureInfo.InvariantCulture);
+            Debug.Log("VideoGratifiedEvent _totalPointsEarned 11:" + (int)float.Parse(message, CultureInfo.InvariantCulture));
+            CONTROLLER.coinsValue = string.Empty + ((long.Parse(CONTROLLER.coinsValue)) + ((int)float.Parse(message, CultureInfo.InvariantCulture)) );
+            MainMenu.instance.obj_PopupScript.showThePopupByLabel("Now you earned " + (int)float.Parse(message, CultureInfo.InvariantCulture) + " coins!");
             // Set after coinsValue so the label shows the new total.
             MainMenu.instance.uiLabelPlayerCoinsValueInLandPage.text = CONTROLLER.coinsValue;
             MainMenu.instance.googlePlayScript.updateTheCurrentCoinsAndXp();
@@ -131,6 +135,13 @@ public class VideoOperations : MonoBehaviour
         }
     }
 
+
+    void OnDestroy()
+    {
+        PokktManager.Dispathcer.VideoCompletedEvent -= videoCompleted;
+        PokktManager.Dispathcer.VideoGratifiedEvent -= videoGratified;
+        PokktManager.Dispathcer.DownloadCompletedEvent -= OnDownloadCompleted;
+    }
 
     private void OnDownloadCompleted(string message)
     {

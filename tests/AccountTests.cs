@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -54,7 +55,12 @@ public class AccountTests
 	{
 		var p = SignedIn("Ravi");
 		p.Do("click MainMenu.actionsToLandingPageButtons 9");
-		Assert.Contains("popupLabel: Now you earned 10 coins!", p.Do("click VideoOperations.PlayVideo"));
+		// The reward comes as "10.5", with a dot, on a device whose locale writes a comma.
+		var culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+		Pokkt.PokktManager.videoVc = 10.5f;
+		try { Assert.Contains("popupLabel: Now you earned 10 coins!", p.Do("click VideoOperations.PlayVideo")); }
+		finally { CultureInfo.CurrentCulture = culture; Pokkt.PokktManager.videoVc = 10; }
 		string view = p.Do("click MainMenu.actionToPopup", "click AdIntegrateScript.ShowUnityAds");
 		Assert.Contains("popupLabel: Now you earned 50 coins!", view);
 		Assert.Contains("uiLabelPlayerCoinsValueInLandPage: 60", view);

@@ -17,15 +17,22 @@ public class PlayTests
 		return p;
 	}
 
-	/// <summary>Two players on one device on board 0, the first player taking the goats.</summary>
-	static Play TwoPlayerMatch()
+	/// <summary>Two players on one device on a board, the first player taking the goats.</summary>
+	static Play TwoPlayerMatch(int board = 0)
 	{
 		var p = new Play();
 		p.Do("click LanguageSelectionScript.languageButtonClicked 0");
 		Assert.Contains("open: obj_TutorialPopup", p.Do("click MainMenu.actionsToLandingPageButtons 12"));
-		Assert.Contains(" 0T", p.Do("click MainMenu.tutorialPopupNoClicked", "click MainMenu.actionsToSPBoardSelection 0",
+		Assert.Contains(" 0T", p.Do("click MainMenu.tutorialPopupNoClicked", "click MainMenu.actionsToSPBoardSelection " + board,
 			"click MainMenu.actionsToSPTeamSelection 1", "click MainMenu.showThePowerUpsScreen"));
 		return p;
+	}
+
+	/// <summary>Runs frames until the condition holds, for ten seconds at most.</summary>
+	static void Until(System.Func<bool> condition)
+	{
+		for (int frame = 0; frame < 600 && !condition(); frame++) Engine.Step();
+		Assert.True(condition());
 	}
 
 	static bool Enabled(UIButton button) { return button.GetComponent<BoxCollider>().enabled; }
@@ -120,6 +127,35 @@ public class PlayTests
 		Assert.Contains(" 1.", view);
 	}
 
+	[Theory]
+	[InlineData(0, 2, 5)]
+	[InlineData(1, 2, 8)]
+	[InlineData(2, 3, 11)]
+	[InlineData(3, 1, 2)]
+	public void ACaptureRefusedAsARepeatTakesNoGoat(int board, int goat, int landing)
+	{
+		var p = TwoPlayerMatch(board);
+		p.Do("tap SpotObject" + goat);
+		// The tiger on 0 came back from the landing for the sixth time: jumping there again is refused.
+		var game = Scene.Get<GoatsAndTigers>();
+		game.AiLastMoves[0, 0] = landing;
+		game.AiLastMoves[0, 1] = 0;
+		game.AIRepeatMoveCount = 5;
+		string view = p.Do("tap Tiger0", "tap SpotObject" + landing);
+		Assert.Contains("popupLabel: You can't make the same move again.", view);
+		Assert.Contains(" " + goat + "G", view);
+		Assert.Equal(0, MODECONSTANTS.huntedgoats);
+	}
+
+	[Fact]
+	public void EffectsTurnedOffBeforeTheirSliderMovedComeBackAtTheFullLevel()
+	{
+		var p = new Play();
+		p.Do("click LanguageSelectionScript.languageButtonClicked 0", "click MainMenu.actionsToLandingPageButtons 6",
+			"click SettingsScript.offTheEffectSound");
+		Assert.Contains("soundsSliderLabel: 100", new Play(prefs: p.Prefs).Do("click MainMenu.actionsToLandingPageButtons 6"));
+	}
+
 	[Fact]
 	public void SettingsSurviveARestart()
 	{
@@ -145,7 +181,14 @@ public class PlayTests
 		p.Do("click LanguageSelectionScript.languageButtonClicked 0", "click MainMenu.actionsToLandingPageButtons 7");
 		Assert.Contains("pageno: 1/7", p.Do("click HelpScript.tutorialsClicked"));
 		Assert.Equal("refused: previousButton is switched off", p.Do("click TutorialScript.previousPage"));
-		for (int i = 2; i <= 7; i++) Assert.Contains("pageno: " + i + "/7", p.Do("click TutorialScript.nextPage"));
+		// Next in the middle of a pass: while the first page shows its goat 0, and once the sixth has taken goat 2.
+		GameObject[] goats = Scene.Get<TutorialScript>().objGoats;
+		Until(() => goats[0].activeSelf);
+		for (int i = 2; i <= 6; i++) Assert.Contains("pageno: " + i + "/7", p.Do("click TutorialScript.nextPage"));
+		Assert.False(goats[0].activeSelf);
+		Until(() => goats[2].transform.localScale == Vector3.zero);
+		Assert.Contains("pageno: 7/7", p.Do("click TutorialScript.nextPage"));
+		Assert.Equal(Vector3.one, goats[2].transform.localScale);
 		Assert.DoesNotContain("pageno", p.Do("click TutorialScript.nextPage"));
 		Assert.Contains("pageno: 6/7", p.Do("click TutorialScript.previousPage"));
 		string view = p.Do("click TutorialScript.skip");
